@@ -1,0 +1,38 @@
+namespace Valmetor.Data.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed class Migrations_Add_DisplayOnline_SaleItem : DbMigration, System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata
+    {
+        public override void Up()
+        {
+            AddColumn("dbo.ellatra_product", "DisplayOnline", c => c.Boolean(nullable: false));
+            AddColumn("dbo.ellatra_product", "DisplayPrice", c => c.Boolean(nullable: false));
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.ellatra_product", "DisplayPrice");
+            DropColumn("dbo.ellatra_product", "DisplayOnline");
+        }
+        
+        System.String System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Id
+        {
+            get { return "201905210525512_Migrations_Add_DisplayOnline_SaleItem"; }
+        }
+        
+        System.String System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        System.String System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Target
+        {
+            get { return ((global::System.Resources.ResourceManager)Resources).GetString("Target"); }
+        }
+
+        private readonly global::System.Resources.ResourceManager Resources = new global::System.Resources.ResourceManager(typeof(Migrations_Add_DisplayOnline_SaleItem));
+    }
+}

@@ -1,0 +1,20 @@
+using Dapper;
+using System.Data.SqlClient;
+using Valmetor.Core;
+using Valmetor.Data.Infrastructure;
+using Valmetor.Data;
+using Valmetor.Core.Domain.Customers;
+
+namespace Valmetor.Repositories.Customers
+{
+    public class CustomerRepository : RepositoryBase<Customer>, ICustomerRepository
+    {
+        private IConnectionFactory _connectionFactory;
+
+        public CustomerRepository(IConnectionFactory connectionFactory)
+            : base(connectionFactory)
+        {
+            this._connectionFactory = connectionFactory;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Linq.Expressions;
+using Valmetor.Async;
+using Valmetor.Core;
+using Valmetor.Core.Data;
+using Valmetor.Core.Domain.Orders;
+using Valmetor.Core.Html;
+using Valmetor.Data;
+using Valmetor.Repositories.Orders;
+namespace Valmetor.Services.Orders
+{
+    /// <summary>
+    /// Uses the base service for order details and adds no behaviour of its own; Save commits
+    /// without writing a change marker.
+    /// </summary>
+    public class OrderDetailService : ServiceBase<IOrderDetailRepository, OrderDetail>, IOrderDetailService
+    {
+
+        private readonly IOrderDetailRepository _paramRepository;
+
+
+        public OrderDetailService(IOrderDetailRepository paramRepository, IUnitOfWork uOW)
+            : base(paramRepository, uOW)
+        {
+            _paramRepository = paramRepository;
+
+        }
+
+
+    }
+}

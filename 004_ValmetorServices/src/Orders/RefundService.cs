@@ -1,0 +1,30 @@
+using System.Linq.Expressions;
+using Valmetor.Async;
+using Valmetor.Core;
+using Valmetor.Core.Data;
+using Valmetor.Core.Domain.Orders;
+using Valmetor.Core.Html;
+using Valmetor.Data;
+using Valmetor.Repositories.Orders;
+namespace Valmetor.Services.Orders
+{
+    /// <summary>
+    /// Uses the base service for refunds and adds no behaviour of its own; Save commits without
+    /// writing a change marker.
+    /// </summary>
+    public class RefundService : ServiceBase<IRefundRepository, Refund>, IRefundService
+    {
+
+        private readonly IRefundRepository _paramRepository;
+
+
+        public RefundService(IRefundRepository paramRepository, IUnitOfWork uOW)
+            : base(paramRepository, uOW)
+        {
+            _paramRepository = paramRepository;
+
+        }
+
+
+    }
+}

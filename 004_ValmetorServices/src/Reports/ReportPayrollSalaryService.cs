@@ -1,0 +1,32 @@
+using System.Linq.Expressions;
+using Valmetor.Async;
+using Valmetor.Core;
+using Valmetor.Core.Data;
+
+using Valmetor.Core.Domain.Reports;
+using Valmetor.Core.Html;
+using Valmetor.Data;
+using Valmetor.Repositories.Reports;
+
+namespace Valmetor.Services.Reports
+{
+    /// <summary>
+    /// Uses the base service for payroll salary reports and adds no behaviour of its own; Save
+    /// commits without writing a change marker.
+    /// </summary>
+    public class ReportPayrollSalaryService : ServiceBase<IReportPayrollSalaryRepository, ReportPayrollSalary>, IReportPayrollSalaryService
+    {
+
+        private readonly IReportPayrollSalaryRepository _paramRepository;
+
+
+        public ReportPayrollSalaryService(IReportPayrollSalaryRepository paramRepository, IUnitOfWork uOW)
+            : base(paramRepository, uOW)
+        {
+            _paramRepository = paramRepository;
+
+        }
+
+
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using Valmetor.WebSignIn.Controllers.Helper;
+using Valmetor.WebSignIn.Controllers.Models;
+using Valmetor.WebSignIn.Controllers.Service;
+using Valmetor.WebSignIn.Models.EntityView;
+
+namespace Valmetor.WebSignIn.Controllers
+{
+    public class CheckUpdateController : Controller
+    {
+        private IUpdateServiceClient _remoteService;
+        private List<FileObjectModel> _listObjectModel;
+        public ActionResult Index()
+        {
+
+            const string updateComposer = "Valmetor.WebSignInNew";
+            var di = new DirectoryInfo(Directory.GetCurrentDirectory());
+
+            if (!Directory.Exists(Server.MapPath("/Views/Banner/")))
+                Directory.CreateDirectory(Server.MapPath("/Views/Banner/"));
+
+            var fileCheck = new List<FileUpdate>()
+            {
+                   new FileUpdate(){ Path = Server.MapPath("~/Views/Shared/_Layout.cshtml"), FileName= "_Layout.cshtml"},
+                   new FileUpdate(){ Path = Server.MapPath("~/Views/Home/Index.cshtml"), FileName= "Index.cshtml"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Views/Customer/AddNewCustomer.cshtml"), FileName= "AddNewCustomer.cshtml"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Views/Service/Employees.cshtml"), FileName= "Employees.cshtml"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Views/Service/SaleItems.cshtml"), FileName= "SaleItems.cshtml"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Views/Banner/Config.cshtml"), FileName= "Config.cshtml"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Content/Scripts/data.js"), FileName= "data.js"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Content/Scripts/main.js"), FileName= "main.js"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Content/css/Site.css"), FileName= "Site.css"},
+                  new FileUpdate(){ Path = Server.MapPath("~/bin/Valmetor.WebSignIn.dll"), FileName= "Valmetor.WebSignIn.dll"},
+                  new FileUpdate(){ Path = Server.MapPath("~/Content/Plugins/ckeditor.zip"), FileName= "ckeditor.zip"},
+            };
+
+            var fileInfoss = fileCheck.Where(i => System.IO.File.Exists(i.Path)).Select(i => new System.IO.FileInfo(i.Path)).ToList();
+
+            var listFileClient = fileInfoss.Select(file => new FileObjectModel
+            {
+                FileName = file.Name,
+                Size = file.Length,
+                CheckSumValue = GeneralHelper.GetHashFromFile(file.FullName),
+                Action = file.Name.Contains(updateComposer) ? "P" : "C"
+            }).OrderByDescending(i => i.Size).ToList();
+
+            if (!listFileClient.Any())
+            {
+                return Json(new { App = false, Msg = "Data not found in client" }, JsonRequestBehavior.AllowGet);
+            }
+
+            _remoteService = new UpdateServiceClient();
+            var dataFromServer = _remoteService.CompareFileToUpdate(listFileClient, updateComposer);
+
+
+            if (dataFromServer.Code == ResponseCode.Success)
+            {
+                _listObjectModel = dataFromServer.Data;
+
+                var listObject = _listObjectModel == null ? new List<FileObjectModel>() : _listObjectModel.ToList();
+
+                if (dataFromServer.Data == null || listObject.Count <= 0)
+                {
+                    return Json(new { App = false, Msg = "No Update" }, JsonRequestBehavior.AllowGet);
+                }
+
+                try
+                {
+                    String path = Directory.GetCurrentDirectory();
+
+                    var totalCount = listObject.Count();
+                    var index = 0;
+                    if (totalCount > 0)
+                    {
+                        foreach (var file in listObject)
+                        {
+                            index = listObject.IndexOf(file) + 1;
+                            var fileHasDelete =
+                                fileCheck.Where(i => i.FileName.Equals(file.FileName)).Take(1).SingleOrDefault();
+
+                            if (file.Action.Equals("D") && fileHasDelete != null)
+                            {
+                                var fileInfo = new System.IO.FileInfo(fileHasDelete.Path);
+                                if (fileInfo.Exists)
+                                {
+                                    fileInfo.Delete();
+                                }
+                            }
+
+                            if (!file.Action.Equals("M")) continue;
+
+                            var name = file.FileName;
+                            var percent = (index * 100) / totalCount;
+
+                            var bytesFileGot = _remoteService.GetFile(file.FileName);
+
+                            if (bytesFileGot.Code != ResponseCode.Success)
+                            {
+                                return Json(new { App = false, Msg = "Can not download file " + file.FileName, }, JsonRequestBehavior.AllowGet);
+                            }
+
+                            if (bytesFileGot.Data.Length == 0)
+                            {
+                                return Json(new { App = false, Msg = "Can not download file " + file.FileName, }, JsonRequestBehavior.AllowGet);
+                            }
+
+
+                            if (fileHasDelete == null) continue;
+                            var fileDel = new System.IO.FileInfo(fileHasDelete.Path);
+                            if (fileDel.Exists)
+                            {
+                                fileDel.Delete();
+                            }
+
+                            using (System.IO.FileStream a = new System.IO.FileStream(fileHasDelete.Path, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
+                            {
+                                using (System.IO.BinaryWriter b = new System.IO.BinaryWriter(a))
+                                {
+                                    byte[] ff = SerializerHelper.DeserializeBois<byte[]>(bytesFileGot.Data);
+                                    b.Write(ff, 0, ff.Length);
+                                }
+                            }
+
+                            if (fileHasDelete.FileName == "ckeditor.zip")
+                            {
+                                try
+                                {
+                                    System.IO.Compression.ZipFile.ExtractToDirectory(Server.MapPath("~/Content/Plugins/ckeditor.zip"), Server.MapPath("~/Content/Plugins/"));
+
+                                }
+                                catch (Exception e)
+                                {
+
+                                }
+                            }
+
+                        }
+
+                        return Json(new { App = true, Msg = "Update Complete" }, JsonRequestBehavior.AllowGet);
+
+                    }
+
+                    return Json(new { App = false, Msg = "Last Version" }, JsonRequestBehavior.AllowGet);
+                }
+                catch (Exception e)
+                {
+                    return Json(new { App = false, Msg = e.ToAllMessages() }, JsonRequestBehavior.AllowGet);
+                }
+
+
+
+            }
+            else
+            {
+                return Json(new { App = false, Msg = "Unable to connect server. Please try again." }, JsonRequestBehavior.AllowGet);
+            }
+
+
+        }
+
+    }
+
+
+}
