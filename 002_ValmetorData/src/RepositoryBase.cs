@@ -131,7 +131,7 @@ namespace Valmetor.Data
         {
             try
             {
-                var item = await DbSet.FindAsync(id);
+                var item = await ((DbSet<T>)DbSet).FindAsync(id);
                 return item;
             }
             catch (Exception ex)

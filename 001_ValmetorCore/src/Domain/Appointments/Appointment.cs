@@ -117,6 +117,12 @@ namespace Valmetor.Core.Domain.Appointments
         //Pay -> 5
         public int Status { get; set; }
 
+        [ForeignKey("AppointID")]
+        public virtual System.Collections.Generic.ICollection<AppointmentDetail> AppointmentDetails { get; set; }
+
+        [ForeignKey("EmployeeID")]
+        public virtual Valmetor.Core.Domain.Employees.Employee Employee { get; set; }
+
         /// <summary>
         /// Shallow copy. No property holds a mutable reference.
         /// </summary>

@@ -21,7 +21,10 @@ namespace Valmetor.Core.Domain.Employees
         public decimal TotalTurn { get; set; }
         public decimal TotalService { get; set; }
         public decimal TotalTicket { get; set; }
-        public DateTime Date { get; set; }      
+        public DateTime Date { get; set; }
+
+        [ForeignKey("EmployeeID")]
+        public virtual Employee Employee { get; set; }      
 
         #endregion
 

@@ -1,5 +1,5 @@
 using System;
-using Valmetor.Core.Domain.Common;
+
 using Valmetor.Core.Domain.Payment;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
@@ -114,5 +114,11 @@ namespace Valmetor.Core.Domain.Orders
 
         public int? EmployeeOpenID { get; set; }
         public int? EmployeeCloseID { get; set; }
+
+        [ForeignKey("OID")]
+        public virtual System.Collections.Generic.ICollection<OrderDetail> OrderDetails { get; set; }
+
+        [ForeignKey("OID")]
+        public virtual System.Collections.Generic.ICollection<OrderPayment> OrderPayments { get; set; }
     }
 }

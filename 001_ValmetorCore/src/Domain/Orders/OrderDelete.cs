@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
+using Valmetor.Core.Domain.Payment;
 
 namespace Valmetor.Core.Domain.Orders
 {

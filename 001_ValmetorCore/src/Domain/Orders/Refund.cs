@@ -65,5 +65,8 @@ namespace Valmetor.Core.Domain.Orders
         public string CustomerName { get; set; }
         [StringLength(255)]
         public string CustomerPhone { get; set; }
+
+        [ForeignKey("RID")]
+        public virtual System.Collections.Generic.ICollection<RefundDetail> RefundDetails { get; set; }
     }
 }

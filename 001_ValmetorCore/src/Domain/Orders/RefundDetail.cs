@@ -15,6 +15,9 @@ namespace Valmetor.Core.Domain.Orders
     public class RefundDetail : BaseEntity
     {
         public RefundDetail() { }
+
+        [ForeignKey("RID")]
+        public virtual Refund Refund { get; set; }
         /// <summary>
         /// Nullable, so a refund line can be stored without an RID or EmployeeID.
         /// </summary>

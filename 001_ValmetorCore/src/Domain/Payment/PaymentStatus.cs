@@ -1,0 +1,6 @@
+namespace Valmetor.Core.Domain.Payment
+{
+    public enum PaymentStatus
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.AspNet.Identity.EntityFramework;
+
+namespace Valmetor.Core.Domain.User
+{
+    public class ApplicationRole : IdentityRole
+    {
+    }
+}

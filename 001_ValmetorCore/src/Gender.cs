@@ -1,0 +1,9 @@
+namespace Valmetor
+{
+    public enum Gender
+    {
+        Male,
+        Female,
+        Other
+    }
+}

@@ -1,0 +1,7 @@
+namespace Valmetor.Core
+{
+    public enum Status
+    {
+        Unspecial
+    }
+}
