@@ -8,17 +8,16 @@ using Valmetor.Core;
 using Valmetor.Data.Infrastructure;
 using Valmetor.Data;
 using Valmetor.Core.Domain.Categories;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Categories
 {
     public class CategoryRepository : RepositoryBase<Category>, ICategoryRepository
     {
-        private IConnectionFactory _connectionFactory;
 
-        public CategoryRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public CategoryRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            this._connectionFactory = connectionFactory;
         }
         private static string SqlText(string value)
         {
@@ -26,12 +25,12 @@ namespace Valmetor.Repositories.Categories
         }
         public virtual int GetOrderLast(int parentID = 0, string type = "")
         {
-            Category c = GetList(string.Format(" WHERE [Type] = '{0}' AND [Parent] = {1} ", SqlText(type), parentID), " ORDER BY [Order] DESC ").Take(1).SingleOrDefault() ?? new Category { Order = 0 };
+            Category c = GetList(i => i.Type == type && i.Parent == parentID, o => o.OrderByDescending(i => i.Order)).Take(1).SingleOrDefault() ?? new Category { Order = 0 };
             return c.Order;
         }
         public virtual List<Category> GetListDeQuyWithOrderBy(List<Category> listResult, string type, string param, string site, string lang, Func<IQueryable<Category>, IOrderedQueryable<Category>> orderBy)
         {
-            List<Category> ListAll = GetList(string.Format(" WHERE [Type] = '{0}' AND [Lang] = '{1}' AND [Site] = '{2}' ", SqlText(type), SqlText(lang), SqlText(site)), " ORDER BY [Order] ").ToList();
+            List<Category> ListAll = GetList(i => i.Type == type && i.Lang == lang && i.Site == site, o => o.OrderBy(i => i.Order)).ToList();
             listResult = GetListDeQuy(listResult, ListAll, type, param, 0, 10, 10, orderBy);
             return listResult;
         }
@@ -59,7 +58,7 @@ namespace Valmetor.Repositories.Categories
         }
         public virtual List<Category> GetListDeQuy(List<Category> listResult = null, string type = "", string param = "", int idIgnore = 0, string site = "", string lang = "")
         {
-            List<Category> ListAll = GetList(string.Format(" WHERE [Id] != {0} AND [Type] = '{1}' AND [Lang] = '{2}' AND [Site] = '{3}' ", idIgnore, SqlText(type), SqlText(lang), SqlText(site)), " ORDER BY [Order] ").ToList();
+            List<Category> ListAll = GetList(i => i.Id != idIgnore && i.Type == type && i.Lang == lang && i.Site == site, o => o.OrderBy(i => i.Order)).ToList();
             listResult = GetListDeQuy(listResult, ListAll, type, param, 0, 10, 10, null);
             return listResult;
         }
@@ -72,7 +71,7 @@ namespace Valmetor.Repositories.Categories
                 if (c1 == null) return listResult;
                 listResult.Add(c1);
             }
-            var childList = GetList(string.Format(" WHERE [Parent] = {0} ", id), " ORDER BY [Order] ").ToList();
+            var childList = GetList(i => i.Parent == id, o => o.OrderBy(i => i.Order)).ToList();
             foreach (var item in childList)
             {
                 listResult.Add(item);

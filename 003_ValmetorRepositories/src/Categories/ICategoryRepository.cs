@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Valmetor.Core.Domain.Categories;
-using Valmetor.Data;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Categories
 {
     /// <summary>
     /// Category repository contract. It adds queries beyond the common repository members.
     /// </summary>
-    public interface ICategoryRepository : IRepositoryBase<Category>
+    public interface ICategoryRepository : IRepository<Category>
     {
         /// <summary>
         /// Ordering is supplied by the caller as a function over IQueryable.

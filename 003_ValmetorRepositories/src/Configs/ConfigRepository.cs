@@ -3,19 +3,17 @@ using System.Linq;
 using Valmetor.Core.Domain.Configs;
 using Valmetor.Data;
 using Valmetor.Data.Infrastructure;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Configs
 {
     public class ConfigRepository : RepositoryBase<Config>, IConfigRepository
     {
-        IConnectionFactory _connectionFactory;
 
-        public ConfigRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public ConfigRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            _connectionFactory = connectionFactory;
         }
-
 
         /// <summary>
         /// Returns the first row matching all three of key, site and lang, or null when none
@@ -23,10 +21,7 @@ namespace Valmetor.Repositories.Configs
         /// </summary>
         public virtual Config Find(string key, string site, string lang)
         {
-            // Quotes are doubled before being spliced into the filter, so a key such as O'Brien
-            // becomes O''Brien and stays inside the string literal.
-            var c = GetList(" WHERE [Key] = '" + EscapeSql(key) + "' AND [Site] = '" + EscapeSql(site) + "' AND [Lang] = '" + EscapeSql(lang) + "' "
-                , "", " TOP 1 ")
+            var c = GetList(i => i.Key == key && i.Site == site && i.Lang == lang)
                 .Take(1)
                 .SingleOrDefault();
             return c;
@@ -47,7 +42,6 @@ namespace Valmetor.Repositories.Configs
             // A missing setting yields an empty string, never null.
             return c == null ? string.Empty : c.Content;
         }
-
 
         /// <summary>
         /// Searches an already loaded list instead of the database; matching is case-sensitive and
@@ -116,6 +110,22 @@ namespace Valmetor.Repositories.Configs
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// The same upsert as the base's T-SQL, through the EF set: every row of key gets
+        /// guidClient as Content; a missing key gets a new row with Site and Lang "all". Returns
+        /// the save count.
+        /// </summary>
+        public override int SetChangeDB(string key = "", string guidClient = "")
+        {
+            key = key ?? string.Empty;
+            var rows = GetList(i => i.Key == key).ToList();
+            foreach (var row in rows)
+                row.Content = guidClient ?? string.Empty;
+            if (rows.Count == 0)
+                Insert(new Config { Key = key, Content = guidClient ?? string.Empty, Site = "all", Lang = "all" });
+            return DataContext.Commit();
         }
     }
 }

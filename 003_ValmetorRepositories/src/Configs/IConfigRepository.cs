@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using Valmetor.Core.Domain.Configs;
-using Valmetor.Data;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Configs
 {
     /// <summary>
     /// Config contract. Every lookup is keyed by key, site and lang.
     /// </summary>
-    public interface IConfigRepository : IRepositoryBase<Config>
+    public interface IConfigRepository : IRepository<Config>
     {
         Config Find(string key, string site, string lang);
         string GetContent(string key, string site, string lang);

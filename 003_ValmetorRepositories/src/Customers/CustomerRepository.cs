@@ -4,17 +4,20 @@ using Valmetor.Core;
 using Valmetor.Data.Infrastructure;
 using Valmetor.Data;
 using Valmetor.Core.Domain.Customers;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Customers
 {
+    public interface ICustomerRepository : IRepository<Customer>
+    {
+    }
+
     public class CustomerRepository : RepositoryBase<Customer>, ICustomerRepository
     {
-        private IConnectionFactory _connectionFactory;
 
-        public CustomerRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public CustomerRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            this._connectionFactory = connectionFactory;
         }
     }
 }

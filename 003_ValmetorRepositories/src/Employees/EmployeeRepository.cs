@@ -5,17 +5,20 @@ using Valmetor.Data.Infrastructure;
 using Valmetor.Data;
 using Valmetor.Core.Domain.Employees;
 using Valmetor.Core.Domain.Customers;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Employees
 {
+    public interface IEmployeeRepository : IRepository<Employee>
+    {
+    }
+
     public class EmployeeRepository : RepositoryBase<Employee>, IEmployeeRepository
     {
-        private IConnectionFactory _connectionFactory;
 
-        public EmployeeRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public EmployeeRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            this._connectionFactory = connectionFactory;
         }
 
     }

@@ -4,17 +4,20 @@ using Valmetor.Core;
 using Valmetor.Data.Infrastructure;
 using Valmetor.Data;
 using Valmetor.Core.Domain.Employees;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Employees
 {
+    public interface ISalaryRepository : IRepository<Salary>
+    {
+    }
+
     public class SalaryRepository : RepositoryBase<Salary>, ISalaryRepository
     {
-        private IConnectionFactory _connectionFactory;
 
-        public SalaryRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public SalaryRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            this._connectionFactory = connectionFactory;
         }
     }
 }

@@ -1,12 +1,16 @@
 using Dapper;
 using System.Data.SqlClient;
 using Valmetor.Core.Domain.Orders;
-using Valmetor.Core.Model;
 using Valmetor.Data;
 using Valmetor.Data.Infrastructure;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Orders
 {
+    public interface IOrderPaymentRepository : IRepository<OrderPayment>
+    {
+    }
+
     /// <summary>
     /// Order payments rely entirely on the generic operations in RepositoryBase; no
     /// payment-specific query is defined here.
@@ -14,11 +18,9 @@ namespace Valmetor.Repositories.Orders
     public class OrderPaymentRepository : RepositoryBase<OrderPayment>, IOrderPaymentRepository
     {
 
-        private IConnectionFactory _connectionFactory;
-        public OrderPaymentRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public OrderPaymentRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            _connectionFactory = connectionFactory;
         }
     }
 }

@@ -3,9 +3,14 @@ using System.Data.SqlClient;
 using Valmetor.Data.Infrastructure;
 
 using Valmetor.Core.Domain.Orders;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Orders
 {
+    public interface IRefundDetailRepository : IRepository<RefundDetail>
+    {
+    }
+
     /// <summary>
     /// Refund details get only the shared generic operations from RepositoryBase, with nothing
     /// specific to refunds added here.
@@ -13,11 +18,9 @@ namespace Valmetor.Repositories.Orders
     public class RefundDetailRepository : RepositoryBase<RefundDetail>, IRefundDetailRepository
     {
 
-        private IConnectionFactory _connectionFactory;
-        public RefundDetailRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public RefundDetailRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            _connectionFactory = connectionFactory;
         }
     }
 }

@@ -4,9 +4,14 @@ using Valmetor.Core.Domain.Orders;
 using Valmetor.Core.Helpers;
 using Valmetor.Data;
 using Valmetor.Data.Infrastructure;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Orders
 {
+    public interface IRefundPaymentRepository : IRepository<RefundPayment>
+    {
+    }
+
     /// <summary>
     /// Refund payments are stored through the inherited generic operations; the extra using
     /// directives bring in nothing this class calls.
@@ -14,11 +19,9 @@ namespace Valmetor.Repositories.Orders
     public class RefundPaymentRepository : RepositoryBase<RefundPayment>, IRefundPaymentRepository
     {
 
-        private IConnectionFactory _connectionFactory;
-        public RefundPaymentRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public RefundPaymentRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            _connectionFactory = connectionFactory;
         }
     }
 }

@@ -1,9 +1,9 @@
 using Valmetor.Core.Domain.Products;
-using Valmetor.Data;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Products
 {
-    public interface IProductRepository : IRepositoryBase<Product>
+    public interface IProductRepository : IRepository<Product>
     {
         /// <summary>
         /// Takes only a type, with no parent.

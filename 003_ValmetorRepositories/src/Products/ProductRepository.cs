@@ -5,18 +5,16 @@ using Valmetor.Data.Models;
 using Dapper;
 using System.Linq;
 using System;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Products
 {
     public class ProductRepository : RepositoryBase<Product>, IProductRepository
     {
-        private IConnectionFactory _connectionFactory;
 
-
-        public ProductRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public ProductRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            _connectionFactory = connectionFactory;
         }
         /// <summary>
         /// Returns the highest Order among products of the given type, or 0 when none match. For
@@ -24,10 +22,9 @@ namespace Valmetor.Repositories.Products
         /// </summary>
         public virtual int GetOrderLast(string type = "")
         {
-            // A null type is treated like the default argument, and embedded single quotes are
-            // doubled for the SQL literal.
-            var safeType = (type ?? string.Empty).Replace("'", "''");
-            var entity = base.GetList(string.Format(" WHERE [Type] = '{0}' ", safeType), " ORDER BY [Order] DESC ").Take(1).SingleOrDefault() ?? new Product() { Order = 0 };
+            // A null type is treated like the default argument.
+            var safeType = type ?? string.Empty;
+            var entity = base.GetList(i => i.Type == safeType, o => o.OrderByDescending(i => i.Order)).Take(1).SingleOrDefault() ?? new Product() { Order = 0 };
             return entity.Order;
         }
     }

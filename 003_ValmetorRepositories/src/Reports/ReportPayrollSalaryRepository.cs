@@ -3,22 +3,24 @@ using Valmetor.Data;
 using Valmetor.Data.Infrastructure;
 using Valmetor.Data.Models;
 using Dapper;
+using Valmetor.Core.Data;
 
 namespace Valmetor.Repositories.Reports
 {
+    public interface IReportPayrollSalaryRepository : IRepository<ReportPayrollSalary>
+    {
+    }
+
     /// <summary>
     /// Repository for ReportPayrollSalary rows. It defines no queries itself, so all data access
     /// comes from RepositoryBase&lt;ReportPayrollSalary&gt;.
     /// </summary>
     public class ReportPayrollSalaryRepository : RepositoryBase<ReportPayrollSalary>, IReportPayrollSalaryRepository
     {
-        private IConnectionFactory _connectionFactory;
 
-
-        public ReportPayrollSalaryRepository(IConnectionFactory connectionFactory)
-            : base(connectionFactory)
+        public ReportPayrollSalaryRepository(IDatabaseFactory databaseFactory)
+            : base(databaseFactory)
         {
-            _connectionFactory = connectionFactory;
         }
     }
 }
