@@ -17,49 +17,6 @@ using Valmetor.Utility;
 namespace Valmetor.Services
 {
     /// <summary>
-    /// Every synchronous and async write method saves immediately; there is no batching across
-    /// calls.
-    /// </summary>
-    public interface IService<T>
-        where T : class
-    {
-        void DisposeDBContext();
-        IQueryable<T> GetList(Expression<Func<T, bool>> where = null,
-            Func<IQueryable<T>, IOrderedQueryable<T>> orderBy = null, string includeProperties = "");
-        Task<IQueryable<T>> GetListAsync(Expression<Func<T, bool>> where = null,
-            Func<IQueryable<T>, IOrderedQueryable<T>> orderBy = null, string includeProperties = "");
-        T Find(object id);
-        Task<T> FindAsync(object id);
-        void Insert(T entity);
-        Task InsertAsync(T entity);
-        void Update(T entity);
-        Task UpdateAsync(T entity);
-        void Delete(T entity);
-        void Delete(int id);
-        void Delete(string id);
-        Task DeleteAsync(T entity);
-        Task DeleteAsync(int id);
-        Task DeleteAsync(string id);
-        void Deletes(IEnumerable<T> entities);
-        Task DeletesAsync(IEnumerable<T> entities);
-        int Truncate(string tableName = "");
-        int ReSeedID(string tableName = "", int startID = 0);
-        Task<int> TruncateAsync(string tableName = "");
-        Task<int> ReSeedIDAsync(string tableName = "", int startID = 0);
-        int QuerySQL(string sql = "");
-
-        int SetChangeDB(string key = "", string guidClient = "");
-        List<Config> CheckExistChange();
-        List<decimal> ExecuteStoreQuery(string sql = "");
-        Task<int> QuerySQLAsync(string sql = "");
-        int ExecProcedue(string storeName, string storeParam, params object[] parameter);
-        void ExecProcedue(string storeName, string storeParam, List<List<System.Data.SqlClient.SqlParameter>> parameters);
-        void RefeshDbContext();
-        Task<int> SaveAsync();
-        int Save();
-    }
-
-    /// <summary>
     /// Each Insert, Update or Delete is its own SaveChanges. Save is virtual and reached by the
     /// synchronous writers. SaveAsync is not virtual, so overrides of Save do not run on async
     /// writes.

@@ -10,29 +10,4 @@ namespace Valmetor.Services.Customers
     {
         int LastID();
     }
-
-    public class CustomerService : ServiceBase<ICustomerRepository, Customer>, ICustomerService
-    {
-        private readonly ICustomerRepository _paramRepository;
-        public CustomerService(ICustomerRepository paramRepository, IUnitOfWork uOW) : base(paramRepository, uOW)
-        {
-            _paramRepository = paramRepository;
-        }
-
-        /// <summary>
-        /// Highest customer ID, or 0 for an empty table, where First throws. Any other exception
-        /// also yields 0.
-        /// </summary>
-        public int LastID()
-        {
-            try
-            {
-                return GetList().OrderByDescending(o => o.ID).Select(o => o.ID).First();
-            }
-            catch (Exception)
-            {
-                return 0;
-            }
-        }
-    }
 }

@@ -7,6 +7,10 @@ using Valmetor.Core.Domain.Employees;
 
 namespace Valmetor.Services.Employees
 {
+    public interface IEmployeeTurnService : IService<EmployeeTurn>
+    {
+    }
+
     /// <summary>
     /// Service quản lý lượt của nhân viên
     /// </summary>

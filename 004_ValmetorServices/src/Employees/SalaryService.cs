@@ -7,6 +7,10 @@ using Valmetor.Core.Domain.Employees;
 
 namespace Valmetor.Services.Employees
 {
+    public interface ISalaryService : IService<Salary>
+    {
+    }
+
     /// <summary>
     /// Service quản lý lương
     /// </summary>

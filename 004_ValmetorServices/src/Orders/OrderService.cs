@@ -1,15 +1,16 @@
 using System.Linq.Expressions;
-using Valmetor.Async;
 using Valmetor.Core;
-using Valmetor.Core.Configuration;
 using Valmetor.Core.Data;
 using Valmetor.Core.Domain.Orders;
-using Valmetor.Core.Html;
 using Valmetor.Data;
 using Valmetor.Repositories.Configs;
 using Valmetor.Repositories.Orders;
 namespace Valmetor.Services.Orders
 {
+    public interface IOrderService : IService<Order>
+    {
+    }
+
     public class OrderService : ServiceBase<IOrderRepository, Order>, IOrderService
     {
         private readonly IOrderRepository _paramRepository;

@@ -1,13 +1,15 @@
 using System.Linq.Expressions;
-using Valmetor.Async;
 using Valmetor.Core;
 using Valmetor.Core.Data;
 using Valmetor.Core.Domain.Orders;
-using Valmetor.Core.Html;
 using Valmetor.Data;
 using Valmetor.Repositories.Orders;
 namespace Valmetor.Services.Orders
 {
+    public interface IRefundDetailService : IService<RefundDetail>
+    {
+    }
+
     /// <summary>
     /// Uses the base service for refund details and adds no behaviour of its own; Save commits
     /// without writing a change marker.

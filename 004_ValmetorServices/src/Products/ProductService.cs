@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Web.Caching;
-using Valmetor.Async;
 using Valmetor.Core;
 using Valmetor.Core.Caching;
-using Valmetor.Core.Configuration;
 using Valmetor.Core.Data;
 using Valmetor.Core.Domain.Products;
-using Valmetor.Core.Html;
 using Valmetor.Data;
 
 using Valmetor.Repositories.Configs;

@@ -1,15 +1,17 @@
 using System.Linq.Expressions;
-using Valmetor.Async;
 using Valmetor.Core;
 using Valmetor.Core.Data;
 
 using Valmetor.Core.Domain.Reports;
-using Valmetor.Core.Html;
 using Valmetor.Data;
 using Valmetor.Repositories.Reports;
 
 namespace Valmetor.Services.Reports
 {
+    public interface IReportPayrollSalaryService : IService<ReportPayrollSalary>
+    {
+    }
+
     /// <summary>
     /// Uses the base service for payroll salary reports and adds no behaviour of its own; Save
     /// commits without writing a change marker.
