@@ -1,0 +1,1 @@
+<%@ Application Inherits="Valmetor.WebSignIn.MvcApplication" Language="C#" %>
