@@ -248,6 +248,11 @@ namespace Valmetor.Data
             // The base call sets up the Identity mappings; the ToTable calls below run after it so
             // their table names take effect.
             base.OnModelCreating(modelBuilder);
+            // The *Api classes only extend entities for callers; they have no tables of their own.
+            modelBuilder.Ignore<AppointmentApi>();
+            modelBuilder.Ignore<OrderDetailApi>();
+            modelBuilder.Ignore<RefundDetailApi>();
+            modelBuilder.Ignore<EmployeeTurnApi>();
                         
             // EF6 maps decimals to (18,2) by default. These keep four places, so 1.2345 is stored
             // as-is instead of 1.23.

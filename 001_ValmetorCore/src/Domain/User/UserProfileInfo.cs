@@ -22,6 +22,8 @@ namespace Valmetor.Core.Domain.User
         [ForeignKey("ApplicationUser")]
         public string UserId { get; set; }
 
+        public virtual ApplicationUser ApplicationUser { get; set; }
+
         #region Final Master
 
         [StringLength(255)]

@@ -1,0 +1,48 @@
+// Stand-in for SQL Server, which cannot run here: EF6 talks to SQLite through System.Data.SQLite
+// instead. Web.config / App.config select this class with
+// <entityFramework codeConfigurationType="SqlServerStandIn.SqliteDbConfiguration, SqlServerStandIn">,
+// and the connection string ValmetorDataContext reads from settings.txt is a SQLite one
+// ("Data Source=<absolute path of the .db file>").
+using System.Data.Common;
+using System.Data.Entity;
+using System.Data.Entity.Core.Common;
+using System.Data.Entity.Infrastructure;
+using System.Data.SQLite;
+using System.Data.SQLite.EF6;
+
+namespace SqlServerStandIn
+{
+    public class SqliteDbConfiguration : DbConfiguration
+    {
+        public const string ProviderName = "System.Data.SQLite";
+
+        public SqliteDbConfiguration()
+        {
+            SetProviderFactory(ProviderName, SQLiteFactory.Instance);
+            // SQLite's provider services, taught SQL Server's "ntext" column type (SqlServerTypeNames.cs).
+            SetProviderServices(ProviderName, new SqlServerTypeNamesServices(
+                (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices))));
+            // Without this EF asks DbProviderFactories for the connection's factory and gets null.
+            SetProviderFactoryResolver(new FactoryResolver());
+            SetDefaultConnectionFactory(new ConnectionFactory());
+        }
+
+        private sealed class FactoryResolver : IDbProviderFactoryResolver
+        {
+            public DbProviderFactory ResolveProviderFactory(DbConnection connection)
+            {
+                if (connection is SQLiteConnection)
+                    return SQLiteFactory.Instance;
+                return DbProviderFactories.GetFactory(connection);
+            }
+        }
+
+        private sealed class ConnectionFactory : IDbConnectionFactory
+        {
+            public DbConnection CreateConnection(string nameOrConnectionString)
+            {
+                return new SQLiteConnection(nameOrConnectionString);
+            }
+        }
+    }
+}
