@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using Autofac;
+using Newtonsoft.Json.Linq;
+using Valmetor.WebSignIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Valmetor.Tests
+{
+    /// <summary>
+    /// The site as its start joins it, over a fresh SQLite database made from the shipped schema:
+    /// the container of MvcApplication, one lifetime scope standing for one request.
+    /// </summary>
+    public sealed class TestSite : IDisposable
+    {
+        private static readonly IContainer Container = MvcApplication.BuildContainer();
+        private static readonly string BaseDir = AppDomain.CurrentDomain.BaseDirectory;
+
+        public ILifetimeScope Scope { get; private set; }
+        public string DatabasePath { get; private set; }
+
+        public TestSite()
+        {
+            DatabasePath = Path.Combine(BaseDir, "test.db");
+            SQLiteConnection.ClearAllPools();
+            File.Delete(DatabasePath);
+            using (var connection = new SQLiteConnection("Data Source=" + DatabasePath))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(BaseDir, "valmetor.sql")), connection))
+                    command.ExecuteNonQuery();
+            }
+            File.WriteAllText(Path.Combine(BaseDir, "settings.txt"), ("Data Source=" + DatabasePath).EncryptBase64());
+            NewRequest();
+        }
+
+        /// <summary>
+        /// Ends the current request's scope and begins the next one, as the site does per request.
+        /// </summary>
+        public void NewRequest()
+        {
+            if (Scope != null)
+                Scope.Dispose();
+            var scope = Scope = Container.BeginLifetimeScope();
+            DependencyResolver.SetResolver(t => scope.ResolveOptional(t), t => new object[0]);
+        }
+
+        public T Controller<T>() where T : Controller
+        {
+            var controller = Scope.Resolve<T>();
+            var http = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null)));
+            var initialize = typeof(Controller).GetMethod("Initialize", BindingFlags.Instance | BindingFlags.NonPublic);
+            initialize.Invoke(controller, new object[] { new RequestContext(http, new RouteData()) });
+            return controller;
+        }
+
+        /// <summary>
+        /// Runs SQL on the test database, for arranging rows and reading what an action wrote.
+        /// </summary>
+        public List<object[]> Sql(string sql, params object[] args)
+        {
+            var rows = new List<object[]>();
+            using (var connection = new SQLiteConnection("Data Source=" + DatabasePath))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(sql, connection))
+                {
+                    for (var i = 0; i < args.Length; i++)
+                        command.Parameters.AddWithValue("@p" + i, args[i]);
+                    using (var reader = command.ExecuteReader())
+                        while (reader.Read())
+                        {
+                            var row = new object[reader.FieldCount];
+                            reader.GetValues(row);
+                            rows.Add(row);
+                        }
+                }
+            }
+            return rows;
+        }
+
+        public void Config(string key, string content, string site = "main", string lang = "vn")
+        {
+            Sql("INSERT INTO ellatra_config (\"Key\", Content, Site, Lang) VALUES (@p0, @p1, @p2, @p3)", key, content, site, lang);
+        }
+
+        public static FormCollection Form(params string[] pairs)
+        {
+            var form = new FormCollection();
+            for (var i = 0; i < pairs.Length; i += 2)
+                form.Add(pairs[i], pairs[i + 1]);
+            return form;
+        }
+
+        /// <summary>
+        /// The data of a JSON result as the browser receives it.
+        /// </summary>
+        public static JObject Json(ActionResult result)
+        {
+            return JObject.FromObject(((JsonResult)result).Data);
+        }
+
+        public void Dispose()
+        {
+            Scope.Dispose();
+        }
+    }
+}
