@@ -95,6 +95,7 @@ namespace Valmetor.WebSignIn.Controllers
 
             var message = new Message
             {
+                LinkID = signIn.Id,
                 Name = customer.FullName,
                 Url = "signin",
                 Content = $"{customer.FullName} sign in at {signIn.TimeSignin:MM/dd/yyyy hh:mm ttt}",

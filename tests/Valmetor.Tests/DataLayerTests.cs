@@ -33,5 +33,38 @@ namespace Valmetor.Tests
                 Assert.Equal(1L, site.Sql("SELECT COUNT(*) FROM ellatra_config WHERE \"Key\" = 'store_name'").Single()[0]);
             }
         }
+        [Fact]
+        public void SavingACustomerWritesItsChangeMarker()
+        {
+            using (var site = new TestSite())
+            {
+                var customers = site.Scope.Resolve<ICustomerService>();
+                customers.Insert(new Customer { FirstName = "Ann", FullName = "Ann Lee" });
+                customers.Save();
+
+                Assert.True(customers.LastID() > 0);
+                var marker = site.Sql("SELECT Site, Lang FROM ellatra_config WHERE \"Key\" = 'data_change_customer'").Single();
+                Assert.Equal(new object[] { "all", "all" }, marker);
+            }
+        }
+
+        [Fact]
+        public void ALambdaQueryBringsAnAppointmentWithItsDetails()
+        {
+            using (var site = new TestSite())
+            {
+                var today = DateTime.Today.AddHours(10);
+                site.Add(new Appointment
+                {
+                    StartDate = today, EndDate = today.AddHours(1),
+                    AppointmentDetails = new[] { new AppointmentDetail { PID = "1" }, new AppointmentDetail { PID = "2" } }
+                });
+
+                var found = site.Scope.Resolve<IAppointmentService>()
+                    .GetList(i => i.StartDate.Year == today.Year && !i.CheckIn, o => o.OrderBy(i => i.StartDate)).Single();
+
+                Assert.Equal(new[] { "1", "2" }, found.AppointmentDetails.Select(d => d.PID).OrderBy(p => p));
+            }
+        }
     }
 }

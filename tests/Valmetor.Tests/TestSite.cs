@@ -9,6 +9,7 @@ using System.Web.Mvc;
 using System.Web.Routing;
 using Autofac;
 using Newtonsoft.Json.Linq;
+using Valmetor.Data;
 using Valmetor.WebSignIn;
 using Xunit;
 
@@ -86,6 +87,19 @@ namespace Valmetor.Tests
                 }
             }
             return rows;
+        }
+
+        /// <summary>
+        /// Saves rows through a context of their own, apart from the request's.
+        /// </summary>
+        public void Add(params object[] entities)
+        {
+            using (var context = new ValmetorDataContext())
+            {
+                foreach (var entity in entities)
+                    context.Set(entity.GetType()).Add(entity);
+                context.SaveChanges();
+            }
         }
 
         public void Config(string key, string content, string site = "main", string lang = "vn")
