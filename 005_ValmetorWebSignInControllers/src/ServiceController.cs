@@ -146,7 +146,7 @@ namespace Valmetor.WebSignIn.Controllers
         {
             var statusList = new List<Status>();
             statusList.Add(Status.Unspecial);
-            var items = _productService.GetList(i => i.DisplayOnline && (statusList.Contains(i.Status) && i.cID.HasValue && i.cID.Value.Equals(cID))).Select(i => new ProductView { CatID = i.cID ?? 0, Id = i.Id, Name = i.Name, Order = i.OrderOnline, ColIndex = i.ColOnline, RowIndex = i.RowOnline, Page = i.Page, Row = i.Row, Col = i.Col, WorkTime = i.WorkTime, Type = i.Type, Price = String.Format("{0:C}", i.Price), PricePC = i.PricePC, Status = i.Status, DisplayPrice = i.DisplayPrice, Path = i.Path, BackgroundColor = i.BackgroundColor, ForeColor = i.ForeColor })
+            var items = _productService.GetList(i => i.DisplayOnline && (statusList.Contains(i.Status) && i.cID.HasValue && i.cID.Value.Equals(cID))).ToList().Select(i => new ProductView { CatID = i.cID ?? 0, Id = i.Id, Name = i.Name, Order = i.OrderOnline, ColIndex = i.ColOnline, RowIndex = i.RowOnline, Page = i.Page, Row = i.Row, Col = i.Col, WorkTime = i.WorkTime, Type = i.Type, Price = String.Format("{0:C}", i.Price), PricePC = i.PricePC, Status = i.Status, DisplayPrice = i.DisplayPrice, Path = i.Path, BackgroundColor = i.BackgroundColor, ForeColor = i.ForeColor })
                 .OrderBy(i => i.Order).ToList();
             return items;
         }

@@ -57,11 +57,37 @@ namespace Valmetor.Tests
 
         public T Controller<T>() where T : Controller
         {
-            var controller = Scope.Resolve<T>();
-            var http = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null)));
+            return Initialize(Scope.Resolve<T>(), BaseDir);
+        }
+
+        /// <summary>
+        /// Gives the controller a request as MVC does. The request is a stand-in: a real
+        /// HttpContext would start System.Web's runtime, after which App.config is no longer read.
+        /// Server.MapPath maps "~/x" and "/x" under siteRoot.
+        /// </summary>
+        public static T Initialize<T>(T controller, string siteRoot) where T : Controller
+        {
             var initialize = typeof(Controller).GetMethod("Initialize", BindingFlags.Instance | BindingFlags.NonPublic);
-            initialize.Invoke(controller, new object[] { new RequestContext(http, new RouteData()) });
+            initialize.Invoke(controller, new object[] { new RequestContext(new FakeHttpContext(siteRoot), new RouteData()) });
             return controller;
+        }
+
+        private sealed class FakeHttpContext : HttpContextBase
+        {
+            private readonly FakeServer _server;
+            public FakeHttpContext(string root) { _server = new FakeServer(root); }
+            public override HttpServerUtilityBase Server { get { return _server; } }
+        }
+
+        private sealed class FakeServer : HttpServerUtilityBase
+        {
+            private readonly string _root;
+            public FakeServer(string root) { _root = root; }
+
+            public override string MapPath(string path)
+            {
+                return Path.Combine(_root, path.TrimStart('~', '/').Replace('/', Path.DirectorySeparatorChar));
+            }
         }
 
         /// <summary>
