@@ -10,6 +10,9 @@ using Mono.Unix;
 using Mono.Unix.Native;
 using Newtonsoft.Json;
 using Salar.Bois;
+using Valmetor.WebSignIn.Controllers.Models;
+using Valmetor.WebSignIn.Controllers.Models.API;
+using Valmetor.WebSignIn.Controllers.Service;
 
 namespace UpdateServer
 {
@@ -21,6 +24,8 @@ namespace UpdateServer
     //   GetFile: argument string file name, T = byte[] holding Bois(file bytes).
     internal static class Program
     {
+        private static readonly string RoutePrefix = string.Format(UpdateServiceDomain.UpdateServiceRouteFormat, "");
+
         private static int Main(string[] args)
         {
             int port;
@@ -68,7 +73,7 @@ namespace UpdateServer
             try
             {
                 var path = context.Request.Url.AbsolutePath.TrimStart('/');
-                if (!path.StartsWith(UpdateServiceDomain.RoutePrefix, StringComparison.OrdinalIgnoreCase))
+                if (!path.StartsWith(RoutePrefix, StringComparison.OrdinalIgnoreCase))
                 {
                     Write(context, 404, "text/plain", "Not found");
                     return;
@@ -85,14 +90,14 @@ namespace UpdateServer
                     body = reader.ReadToEnd();
                 var request = JsonConvert.DeserializeObject<ELLATRARequestData>(body) ?? new ELLATRARequestData();
 
-                var action = path.Substring(UpdateServiceDomain.RoutePrefix.Length).TrimEnd('/');
+                var action = path.Substring(RoutePrefix.Length).TrimEnd('/');
                 byte[] data;
-                if (action.Equals(UpdateServiceDomain.CompareFileToUpdate, StringComparison.OrdinalIgnoreCase)
-                    || action.Equals(UpdateServiceDomain.CompareFileToUpdateLauncher, StringComparison.OrdinalIgnoreCase))
+                if (action.Equals(UpdateServiceDomain.UpdateService_CompareFileToUpdate, StringComparison.OrdinalIgnoreCase)
+                    || action.Equals(UpdateServiceDomain.UpdateService_CompareFileToUpdateLauncher, StringComparison.OrdinalIgnoreCase))
                 {
                     data = ToBois(CompareFileToUpdate(folder, FromBois<CompareFileToUpdateRequest>(request.Params)));
                 }
-                else if (action.Equals(UpdateServiceDomain.GetFile, StringComparison.OrdinalIgnoreCase))
+                else if (action.Equals(UpdateServiceDomain.UpdateService_GetFile, StringComparison.OrdinalIgnoreCase))
                 {
                     data = ToBois(GetFile(folder, FromBois<string>(request.Params)));
                 }

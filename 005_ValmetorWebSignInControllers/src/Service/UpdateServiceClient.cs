@@ -72,13 +72,4 @@ namespace Valmetor.WebSignIn.Controllers.Service
             }
         }
     }
-
-    /// <summary>
-    /// Arguments of CompareFileToUpdate / CompareFileToUpdateLauncher
-    /// </summary>
-    public class CompareFileToUpdateRequest
-    {
-        public List<FileObjectModel> ListFileClient { get; set; }
-        public string UpdateComposer { get; set; }
-    }
 }
