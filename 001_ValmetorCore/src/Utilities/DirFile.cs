@@ -22,12 +22,5 @@ namespace Valmetor.Core.Utilities
             var path = GetRootPath(fileName);
             return File.Exists(path) ? File.ReadAllText(path) : string.Empty;
         }
-
-        public static void CreateFile(string relativePath)
-        {
-            var path = GetRootPath(relativePath);
-            if (!File.Exists(path))
-                File.Create(path).Dispose();
-        }
     }
 }
