@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using Valmetor.Core.Domain.Employees;
 using Valmetor.Core.Domain.Orders;
 using Valmetor.Core.Domain.Reports;
-using Valmetor.Data;
 using Valmetor.WebSignIn.Controllers;
 using Valmetor.WebSignIn.Models.EntityView;
 using Xunit;
@@ -17,19 +16,6 @@ namespace Valmetor.Tests
     /// </summary>
     public class EmployeeControllerTests
     {
-        /// <summary>
-        /// Saves the rows through a context of their own (children through their navigations).
-        /// </summary>
-        private static void Add(params object[] rows)
-        {
-            using (var db = new ValmetorDataContext())
-            {
-                foreach (var row in rows)
-                    db.Set(row.GetType()).Add(row);
-                db.SaveChanges();
-            }
-        }
-
         private static Employee Tech(string name, string passcode)
         {
             return new Employee { FullName = name, Type = "Service", Password = passcode.EncryptBase64() };
@@ -53,7 +39,7 @@ namespace Valmetor.Tests
                 site.Config("store_name", "Valmetor Nails");
                 site.Config("copyright", "(c) Valmetor");
                 var ann = Tech("Ann", "1234");
-                Add(ann);
+                site.Add(ann);
 
                 var model = (HomeView)((ViewResult)site.Controller<EmployeeController>().Index()).Model;
                 Assert.Equal(new[] { "Valmetor Nails", "(c) Valmetor", "" }, new[] { model.StoreName, model.Footer, model.NoCheckIn });
@@ -71,7 +57,7 @@ namespace Valmetor.Tests
         {
             using (var site = new TestSite())
             {
-                Add(Tech("Ann", "1234"));
+                site.Add(Tech("Ann", "1234"));
                 var form = TestSite.Form("passcode", "4321");
                 var controller = site.Controller<EmployeeController>();
                 foreach (var result in new[] { controller.CheckPassCode(form), controller.ClockIn(form), controller.ClockOut(form) })
@@ -90,7 +76,7 @@ namespace Valmetor.Tests
                 bo.ClockIn = true;
                 bo.TurnIn = DateTime.Now;
                 bo.TurnCurrent = 2;
-                Add(ann, bo, new EmployeeTurn { Date = DateTime.Today, Employee = bo, TotalTurn = 3 });
+                site.Add(ann, bo, new EmployeeTurn { Date = DateTime.Today, Employee = bo, TotalTurn = 3 });
 
                 var json = TestSite.Json(site.Controller<EmployeeController>().ClockIn(TestSite.Form("passcode", "1234")));
                 Assert.Equal("Welcome Ann!<br>You are Clock In Successful", (string)json["message"]);
@@ -117,7 +103,7 @@ namespace Valmetor.Tests
                 var working = Tech("Cy", "9999");
                 working.ClockIn = true;
                 working.TurnWork = true;
-                Add(Tech("Ann", "1234"), Tech("Bo", "5678"), working);
+                site.Add(Tech("Ann", "1234"), Tech("Bo", "5678"), working);
                 site.Controller<EmployeeController>().ClockIn(TestSite.Form("passcode", "1234"));
 
                 site.NewRequest();
@@ -143,7 +129,7 @@ namespace Valmetor.Tests
                 ann.SalaryPercent = 60; ann.SalaryByType = "bycheck"; ann.SalaryCheck = 70; ann.ProductBonusPercent = 10;
                 ann.TipPercent = 10; ann.TipPercentCash = true; ann.TipPercentCheck = true;
                 ann.ByHour = true; ann.SalaryHour = 2;
-                Add(ann);
+                site.Add(ann);
                 var day1 = new DateTime(2024, 3, 4);
                 var order = new Order
                 {
@@ -162,11 +148,11 @@ namespace Valmetor.Tests
                 };
                 var open = new Order { Status = 1, CreatedDate = day1.AddHours(11), OrderDetails = new List<OrderDetail> { new OrderDetail { EmployeeID = ann.Id, Type = "S", Price = 100, Qualtity = 1 } } };
                 var refund = new Refund { CreatedDate = day1.AddDays(1).AddHours(11), RefundDetails = new List<RefundDetail> { new RefundDetail { EmployeeID = ann.Id, Type = "S", Status = "refund", Price = 15, Qualtity = 1 } } };
-                Add(order, open, refund,
+                site.Add(order, open, refund,
                     new Salary { EmployeeID = ann.Id, WorkDay = day1, CheckIn = day1.AddHours(9).AddMinutes(8), CheckOut = day1.AddHours(17).AddMinutes(52) },
                     new ReportPayrollSalary { EmployeeID = ann.Id, StartDate = day1, EndDate = day1.AddDays(1), TotalPay = 25 },
                     new ReportPayrollSalary { EmployeeID = ann.Id, StartDate = day1.AddDays(-3), EndDate = day1.AddDays(1), TotalPay = 99 });
-                Add(new RefundPayment { RID = refund.Id, Type = "cash", Value = 15 });
+                site.Add(new RefundPayment { RID = refund.Id, Type = "cash", Value = 15 });
 
                 var result = (ViewResult)site.Controller<EmployeeController>().GetSalary(TestSite.Form("employeeID", ann.Id.ToString(), "from", "4/3/2024", "to", "5/3/2024"));
                 var model = (PayrollDisplayView)result.Model;
@@ -199,11 +185,11 @@ namespace Valmetor.Tests
                 site.Config("hour_per_a_day", "8");
                 var bo = Tech("Bo", "5678");
                 bo.SalaryDay = 100; bo.SalaryPercent = 50; bo.SalaryByType = "default";
-                Add(bo);
+                site.Add(bo);
                 var day1 = new DateTime(2024, 3, 4);
                 var day2 = day1.AddDays(1);
                 // 9:00-17:00 is 8 hours; 9:08-17:07 rounds to 9:15-17:00, 7 whole hours; an open row runs until now.
-                Add(new Salary { EmployeeID = bo.Id, WorkDay = day1, CheckIn = day1.AddHours(9), CheckOut = day1.AddHours(17) },
+                site.Add(new Salary { EmployeeID = bo.Id, WorkDay = day1, CheckIn = day1.AddHours(9), CheckOut = day1.AddHours(17) },
                     new Salary { EmployeeID = bo.Id, WorkDay = day2, CheckIn = day2.AddHours(9).AddMinutes(8), CheckOut = day2.AddHours(17).AddMinutes(7) },
                     new Salary { EmployeeID = bo.Id, WorkDay = day2, CheckIn = day2.AddHours(18) });
 
