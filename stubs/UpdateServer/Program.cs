@@ -3,13 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Mono.Unix;
 using Mono.Unix.Native;
 using Newtonsoft.Json;
-using Salar.Bois;
+using Valmetor.WebSignIn.Controllers.Helper;
 using Valmetor.WebSignIn.Controllers.Models;
 using Valmetor.WebSignIn.Controllers.Models.API;
 using Valmetor.WebSignIn.Controllers.Service;
@@ -95,11 +94,11 @@ namespace UpdateServer
                 if (action.Equals(UpdateServiceDomain.UpdateService_CompareFileToUpdate, StringComparison.OrdinalIgnoreCase)
                     || action.Equals(UpdateServiceDomain.UpdateService_CompareFileToUpdateLauncher, StringComparison.OrdinalIgnoreCase))
                 {
-                    data = ToBois(CompareFileToUpdate(folder, FromBois<CompareFileToUpdateRequest>(request.Params)));
+                    data = SerializerHelper.SerializeBois(CompareFileToUpdate(folder, SerializerHelper.DeserializeBois<CompareFileToUpdateRequest>(request.Params)));
                 }
                 else if (action.Equals(UpdateServiceDomain.UpdateService_GetFile, StringComparison.OrdinalIgnoreCase))
                 {
-                    data = ToBois(GetFile(folder, FromBois<string>(request.Params)));
+                    data = SerializerHelper.SerializeBois(GetFile(folder, SerializerHelper.DeserializeBois<string>(request.Params)));
                 }
                 else
                 {
@@ -124,7 +123,7 @@ namespace UpdateServer
                 var serverPath = FilePath(folder, file == null ? null : file.FileName);
                 if (serverPath == null) continue;
 
-                var hash = Md5(serverPath);
+                var hash = GeneralHelper.GetHashFromFile(serverPath);
                 if (string.Equals(hash, file.CheckSumValue, StringComparison.OrdinalIgnoreCase)) continue;
 
                 result.Add(new FileObjectModel { FileName = file.FileName, Size = new FileInfo(serverPath).Length, CheckSumValue = hash, Action = "M" });
@@ -141,7 +140,7 @@ namespace UpdateServer
                 return new ResponseData<byte[]> { Code = ResponseCode.Error, Message = "File not found" };
             }
 
-            return new ResponseData<byte[]> { Code = ResponseCode.Success, Data = ToBois(File.ReadAllBytes(serverPath)) };
+            return new ResponseData<byte[]> { Code = ResponseCode.Success, Data = SerializerHelper.SerializeBois(File.ReadAllBytes(serverPath)) };
         }
 
         // The folder's file of that name, or null; names with a directory part are refused.
@@ -150,29 +149,6 @@ namespace UpdateServer
             if (string.IsNullOrEmpty(fileName) || fileName.IndexOfAny(new[] { '/', '\\' }) >= 0) return null;
             var path = Path.Combine(folder, fileName);
             return File.Exists(path) ? path : null;
-        }
-
-        private static string Md5(string path)
-        {
-            using (var md5 = MD5.Create())
-            using (var stream = File.OpenRead(path))
-                return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", string.Empty).ToLowerInvariant();
-        }
-
-        private static byte[] ToBois<T>(T obj)
-        {
-            using (var ms = new MemoryStream())
-            {
-                new BoisSerializer().Serialize(obj, typeof(T), ms);
-                return ms.ToArray();
-            }
-        }
-
-        private static T FromBois<T>(byte[] bytes)
-        {
-            if (bytes == null || bytes.Length == 0) return default(T);
-            using (var ms = new MemoryStream(bytes))
-                return new BoisSerializer().Deserialize<T>(ms);
         }
 
         private static void Write(HttpListenerContext context, int status, string contentType, string text)
