@@ -19,7 +19,7 @@ namespace Valmetor.WebSignIn.Controllers
 
         public ActionResult Index()
         {
-            return RedirectToAction("config", "banner");
+            return RedirectToAction("Config", "Banner");
         }
 
         public ActionResult Config()

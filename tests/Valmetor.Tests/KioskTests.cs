@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Web.Mvc;
 using Valmetor.Core.Domain.Appointments;
@@ -168,8 +169,14 @@ namespace Valmetor.Tests
                 site.Config("store_ads_content", "<p>Old</p>");
                 var banner = site.Controller<BannerController>();
 
-                Assert.Equal("config", ((RedirectToRouteResult)banner.Index()).RouteValues["action"]);
-                Assert.Equal("<p>Old</p>", ((PartialViewResult)banner.Config()).Model);
+                // The view engine looks for Views/{controller}/{view}.cshtml under the names the redirect
+                // gives; this host's file system tells their case apart.
+                var redirect = ((RedirectToRouteResult)banner.Index()).RouteValues;
+                var page = (PartialViewResult)banner.Config();
+                Assert.Equal("<p>Old</p>", page.Model);
+                Assert.Equal((string)redirect["action"], page.ViewName);
+                Assert.True(File.Exists(Path.Combine(TestSite.RepoDir, "005_ValmetorWebSignInControllers/Views",
+                    (string)redirect["controller"], page.ViewName + ".cshtml")), "no view for " + string.Join("/", redirect.Values));
 
                 var saved = (PartialViewResult)banner.Config(TestSite.Form("editor", "<p>New</p>"));
                 Assert.Equal("Update content Successfull!", saved.ViewBag.Msg);

@@ -93,9 +93,8 @@ namespace Valmetor.Tests
 
         private void StartServer()
         {
-            // BaseDirectory = tests/Valmetor.Tests/bin/Debug/net48/; the solution builds the stand-in.
-            var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-            var exe = Path.Combine(repo, "stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe");
+            // The solution builds the stand-in.
+            var exe = Path.Combine(TestSite.RepoDir, "stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe");
             _server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + UpdateDir + "\" " + Port)
             {
                 UseShellExecute = false,

@@ -26,6 +26,11 @@ namespace Valmetor.Tests
         private static readonly IContainer Container = MvcApplication.BuildContainer();
         private static readonly string BaseDir = AppDomain.CurrentDomain.BaseDirectory;
 
+        /// <summary>
+        /// The repository's root: BaseDirectory is tests/Valmetor.Tests/bin/Debug/net48/.
+        /// </summary>
+        public static readonly string RepoDir = Path.GetFullPath(Path.Combine(BaseDir, "../../../../.."));
+
         public ILifetimeScope Scope { get; private set; }
         public string DatabasePath { get; private set; }
 
