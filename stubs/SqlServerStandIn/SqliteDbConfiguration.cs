@@ -1,8 +1,10 @@
 // Stand-in for SQL Server, which cannot run here: EF6 talks to SQLite through System.Data.SQLite
 // instead. Web.config / App.config select this class with
 // <entityFramework codeConfigurationType="SqlServerStandIn.SqliteDbConfiguration, SqlServerStandIn">,
-// and the connection string ValmetorDataContext reads from settings.txt is a SQLite one
-// ("Data Source=<absolute path of the .db file>").
+// and the connection string ValmetorDataContext reads from settings.txt is either a SQLite one
+// ("Data Source=<absolute path of the .db file>", as start.sh writes it) or the SQL Server form that
+// the database settings page saves after a login to stubs/SqlServerLogin ("...;Initial Catalog=<name>;..."),
+// which opens the SQLite file <name>.db in the site's App_Data (|DataDirectory|).
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Common;
@@ -41,6 +43,9 @@ namespace SqlServerStandIn
         {
             public DbConnection CreateConnection(string nameOrConnectionString)
             {
+                object catalog;
+                if (new DbConnectionStringBuilder { ConnectionString = nameOrConnectionString }.TryGetValue("Initial Catalog", out catalog))
+                    return new SQLiteConnection("Data Source=|DataDirectory|" + catalog + ".db");
                 return new SQLiteConnection(nameOrConnectionString);
             }
         }

@@ -1,25 +1,26 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using Valmetor.Core.Utilities;
 using Valmetor.WebSignIn;
 using Valmetor.WebSignIn.Controllers;
+using Valmetor.WebSignIn.Models.EntityView;
 using Xunit;
 
 namespace Valmetor.Tests
 {
     /// <summary>
-    /// J17 DBConfig/Index and J18 CheckUpdate/Index. CheckUpdate runs against the update-server
-    /// stand-in on the port of App.config's UpdateServiceUrl, serving a temp folder, over a temp site folder.
+    /// J17 DBConfig/Index and J18 CheckUpdate/Index. DBConfig logs in to the SQL Server login stand-in
+    /// over the test database's folder; CheckUpdate runs against the update-server stand-in on the port
+    /// of App.config's UpdateServiceUrl, serving a temp folder, over a temp site folder.
     /// </summary>
     public sealed class SiteSettingsTests : IDisposable
     {
         private const int Port = 5793; // App.config: UpdateServiceUrl
+        private const int SqlPort = 5794;
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "valmetor-update-" + Guid.NewGuid().ToString("N"));
         private Process _server;
 
@@ -27,35 +28,46 @@ namespace Valmetor.Tests
         private string UpdateDir { get { return Path.Combine(_temp, "updates"); } }
 
         [Fact]
-        public void DBConfigPostWithoutSqlServerFailsAndKeepsSettings()
+        public void DBConfigSavesTheTestedLoginAndTheSiteReadsThatDatabase()
         {
-            // No SQL Server behind a loopback port that accepts and hangs up: the login fails at once
-            // (a refused port is retried for the whole Connection Timeout=300 of the code).
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Task.Run(() => { try { while (true) listener.AcceptTcpClient().Close(); } catch (Exception) { } });
-            try
+            using (var site = new TestSite())
             {
-                using (var site = new TestSite())
-                {
-                    var settings = DirFile.GetRootPath("~/settings.txt");
-                    var before = File.ReadAllText(settings);
-                    var controller = site.Controller<DBConfigController>();
-                    var server = "127.0.0.1," + ((IPEndPoint)listener.LocalEndpoint).Port;
+                // The site's host sets DataDirectory to App_Data; here the test database's folder.
+                var folder = Path.GetDirectoryName(site.DatabasePath);
+                AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+                StartServer("SqlServerLogin", "\"" + folder + "\" " + SqlPort + " secret");
+                site.Config("store_name", "Nail Bar");
+                var controller = site.Controller<DBConfigController>();
 
-                    var result = controller.Index(TestSite.Form("ServerName", server, "DatabaseName", "valmetor",
-                        "UserName", "sa", "Password", "secret"));
+                controller.Index(TestSite.Form("ServerName", "127.0.0.1," + SqlPort,
+                    "DatabaseName", Path.GetFileNameWithoutExtension(site.DatabasePath), "UserName", "sa", "Password", "secret"));
 
-                    Assert.IsType<ViewResult>(result);
-                    var msg = (string)controller.ViewBag.Msg;
-                    Assert.StartsWith("Config Database Fail!<br>", msg);
-                    Assert.True(msg.Length > "Config Database Fail!<br>".Length, msg);
-                    Assert.Equal(before, File.ReadAllText(settings));
-                }
+                Assert.Equal("Config Database Successfull!", (string)controller.ViewBag.Msg);
+                var saved = File.ReadAllText(DirFile.GetRootPath("~/settings.txt")).DecryptBase64();
+                Assert.StartsWith("Data Source=127.0.0.1," + SqlPort + ";Initial Catalog=test;", saved);
+                site.NewRequest();
+                var home = (HomeView)((ViewResult)site.Controller<HomeController>().Index()).Model;
+                Assert.Equal("Nail Bar", home.StoreName);
             }
-            finally
+        }
+
+        [Fact]
+        public void DBConfigWithAWrongPasswordFailsAtOnceAndKeepsSettings()
+        {
+            using (var site = new TestSite())
             {
-                listener.Stop();
+                StartServer("SqlServerLogin", "\"" + Path.GetDirectoryName(site.DatabasePath) + "\" " + SqlPort + " secret");
+                var settings = DirFile.GetRootPath("~/settings.txt");
+                var before = File.ReadAllText(settings);
+                var controller = site.Controller<DBConfigController>();
+                var clock = Stopwatch.StartNew();
+
+                controller.Index(TestSite.Form("ServerName", "127.0.0.1," + SqlPort, "DatabaseName", "test",
+                    "UserName", "sa", "Password", "wrong"));
+
+                Assert.StartsWith("Config Database Fail!<br>Login failed for user 'sa'.", (string)controller.ViewBag.Msg);
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(5), clock.Elapsed.ToString());
+                Assert.Equal(before, File.ReadAllText(settings));
             }
         }
 
@@ -66,7 +78,7 @@ namespace Valmetor.Tests
             WriteFile(SiteDir, "Content/css/Site.css", "body { color: red; }");
             WriteFile(UpdateDir, "Index.cshtml", "<h1>new home</h1>");
             WriteFile(UpdateDir, "Site.css", "body { color: red; }");
-            StartServer();
+            StartServer("UpdateServer", "\"" + UpdateDir + "\" " + Port);
 
             var first = TestSite.Json(CheckUpdate());
             Assert.Equal("Update Complete", (string)first["Msg"]);
@@ -91,18 +103,18 @@ namespace Valmetor.Tests
             File.WriteAllText(path, content);
         }
 
-        private void StartServer()
+        // Runs a stand-in of stubs/ (the solution builds them) until the test ends.
+        private void StartServer(string name, string arguments)
         {
-            // The solution builds the stand-in.
-            var exe = Path.Combine(TestSite.RepoDir, "stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe");
-            _server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + UpdateDir + "\" " + Port)
+            var exe = Path.Combine(TestSite.RepoDir, "stubs", name, "bin/Debug/net48", name + ".exe");
+            _server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
             var line = Task.Run(() => _server.StandardOutput.ReadLine());
-            Assert.True(line.Wait(TimeSpan.FromSeconds(30)), "UpdateServer did not start");
-            Assert.True((line.Result ?? "").StartsWith("UpdateServer listening on"), "UpdateServer: " + line.Result);
+            Assert.True(line.Wait(TimeSpan.FromSeconds(30)), name + " did not start");
+            Assert.True((line.Result ?? "").StartsWith(name + " listening on"), name + ": " + line.Result);
         }
 
         public void Dispose()
