@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -130,12 +131,24 @@ namespace Valmetor.WebSignIn.Controllers
                             {
                                 try
                                 {
-                                    System.IO.Compression.ZipFile.ExtractToDirectory(Server.MapPath("~/Content/Plugins/ckeditor.zip"), Server.MapPath("~/Content/Plugins/"));
-
+                                    // Entry by entry, to overwrite the files of the earlier extraction
+                                    // (ExtractToDirectory refuses them), each kept inside the folder.
+                                    var plugins = Path.GetFullPath(Server.MapPath("~/Content/Plugins/")).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+                                    using (var archive = ZipFile.OpenRead(Server.MapPath("~/Content/Plugins/ckeditor.zip")))
+                                    {
+                                        foreach (var entry in archive.Entries.Where(i => i.Name.Length > 0))
+                                        {
+                                            var target = Path.GetFullPath(Path.Combine(plugins, entry.FullName));
+                                            if (!target.StartsWith(plugins))
+                                                throw new IOException("Entry outside the plugin folder: " + entry.FullName);
+                                            Directory.CreateDirectory(Path.GetDirectoryName(target));
+                                            entry.ExtractToFile(target, true);
+                                        }
+                                    }
                                 }
                                 catch (Exception e)
                                 {
-
+                                    return Json(new { App = false, Msg = e.ToAllMessages() }, JsonRequestBehavior.AllowGet);
                                 }
                             }
 

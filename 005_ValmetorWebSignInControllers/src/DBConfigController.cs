@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Net;
 using System.Web;
 using System.Web.Mvc;
 using Valmetor.Core;
@@ -27,6 +28,9 @@ namespace Valmetor.WebSignIn.Controllers
         [HttpPost]
         public ActionResult Index(FormCollection form)
         {
+            // Only the machine the site runs on may change its database connection.
+            if (!Request.IsLocal)
+                return new HttpStatusCodeResult(HttpStatusCode.Forbidden);
             try
             {
                 string serverName = form["ServerName"].GetString();
@@ -51,13 +55,15 @@ namespace Valmetor.WebSignIn.Controllers
                 try
                 {
                     //بررسی اتصال به سرور
-                    SqlConnection connection = new SqlConnection(connectionString);
-                    connection.Open();
+                    using (SqlConnection connection = new SqlConnection(connectionString))
+                    {
+                        connection.Open();
 
-                    //ذخیره رشته اتصال دیتابیس SQL بعداز رمزنگاری
-                    DirFileHelper.SaveFile(connectionString.GetString().EncryptBase64(), "~/settings.txt");
-                    ViewBag.Msg = "Config Database Successfull!";
-                    connection.Close();
+                        //ذخیره رشته اتصال دیتابیس SQL بعداز رمزنگاری
+                        DirFileHelper.SaveFile(connectionString.GetString().EncryptBase64(), "~/settings.txt");
+                        ViewBag.Msg = "Config Database Successfull!";
+                        connection.Close();
+                    }
                 }
                 catch (Exception ex)
                 {

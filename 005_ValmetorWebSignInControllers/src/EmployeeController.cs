@@ -583,6 +583,9 @@ namespace Valmetor.WebSignIn.Controllers
                 PayrollViews = data,
             };
 
+            // The payments are the whole orders': weigh them against the orders' whole line items,
+            // other technicians' lines included.
+            qOrderDetail = qOrder.SelectMany(i => i.OrderDetails).ToList();
             var listService = qOrderDetail.Where(i => i.Type.Equals("S")).ToList();
             var listTip = qOrderDetail.Where(i => i.Type.Equals("T")).ToList();
             var listGift = qOrderDetail.Where(i => i.Type.Equals("Gift")).ToList();

@@ -60,7 +60,7 @@ namespace Valmetor.WebSignIn.Controllers
                 return Json(new { status = false, type = "customer" });
 
             var today = DateTime.Today;
-            var appointments = _appointmentService.GetList(i => i.CustomerID.Value.Equals(customer.Id) && i.StartDate.Year.Equals(today.Year) && i.StartDate.Month.Equals(today.Month) && i.StartDate.Day.Equals(today.Day) && (!i.Complete || !i.Working), o => o.OrderBy(i => i.StartDate)).ToList();
+            var appointments = _appointmentService.GetList(i => i.CustomerID.Value.Equals(customer.Id) && i.StartDate.Year.Equals(today.Year) && i.StartDate.Month.Equals(today.Month) && i.StartDate.Day.Equals(today.Day) && !i.CheckIn && (!i.Complete || !i.Working), o => o.OrderBy(i => i.StartDate)).ToList();
             if (appointments.Count == 0)
                 return Json(new { status = false, type = "appointment" });
 

@@ -183,8 +183,8 @@ namespace Valmetor.WebSignIn.Controllers
                 return Json(new { success = false, message = "customer" });
             }
 
-            var appointments = _appointmentService.GetList(i => i.StartDate.Year.Equals(today.Year) && i.StartDate.Month.Equals(today.Month) && i.StartDate.Day.Equals(today.Day) && !i.CheckIn && i.CustomerID.HasValue && i.CustomerID.Value.Equals(cusID) && (!i.Complete || !i.Working), o => o.OrderBy(i => i.StartDate)).ToList();
-            foreach (var appointment in appointments)
+            var appointments = _appointmentService.GetList(i => i.StartDate.Year.Equals(today.Year) && i.StartDate.Month.Equals(today.Month) && i.StartDate.Day.Equals(today.Day) && !i.CheckIn && i.Id.Equals(appointID) && i.CustomerID.HasValue && i.CustomerID.Value.Equals(cusID) && (!i.Complete || !i.Working), o => o.OrderBy(i => i.StartDate)).ToList();
+            foreach (var appointment in appointments.DefaultIfEmpty())
             {
                 if (appointment == null)
                 {

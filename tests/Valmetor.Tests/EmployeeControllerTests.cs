@@ -178,6 +178,35 @@ namespace Valmetor.Tests
         }
 
         [Fact]
+        public void GetSalaryWeighsASharedOrdersPaymentsAgainstAllItsLines()
+        {
+            using (var site = new TestSite())
+            {
+                var ann = Tech("Ann", "1234");
+                var bo = Tech("Bo", "5678");
+                site.Add(ann, bo);
+                var day1 = new DateTime(2024, 3, 4);
+                site.Add(new Order
+                {
+                    Status = 4, CreatedDate = day1.AddHours(10),
+                    OrderDetails = new List<OrderDetail>
+                    {
+                        new OrderDetail { EmployeeID = ann.Id, Type = "S", Price = 40, Qualtity = 1 },
+                        new OrderDetail { EmployeeID = bo.Id, Type = "S", Price = 60, Qualtity = 1 },
+                    },
+                    OrderPayments = new List<OrderPayment> { new OrderPayment { Type = "cash", Value = 50 }, new OrderPayment { Type = "credit", Value = 50 } },
+                });
+
+                var form = TestSite.Form("employeeID", ann.Id.ToString(), "from", "4/3/2024", "to", "4/3/2024");
+                var model = (PayrollDisplayView)((ViewResult)site.Controller<EmployeeController>().GetSalary(form)).Model;
+
+                // Ann's own service is 40; the order's 100 paid in full leaves no discount: cash 50, total 100.
+                Assert.Equal(40m, model.PayrollViews.Single().TotalService);
+                Assert.Equal(new[] { "$50.00", "$50.00", "$100.00" }, new[] { model.TotalCash, model.RemainingCash, model.RemainingTotal });
+            }
+        }
+
+        [Fact]
         public void GetSalaryPaysTheDailyGuaranteeForEachClockRowOfEnoughHours()
         {
             using (var site = new TestSite())

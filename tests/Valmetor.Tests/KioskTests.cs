@@ -84,6 +84,13 @@ namespace Valmetor.Tests
                 var signIn = site.Sql("SELECT Id, CustomerID, EmployeeID, ServiceIDs FROM ellatra_signin").Single();
                 Assert.Equal(new object[] { (long)jane.Id, 3L, "7" }, signIn.Skip(1));
                 Assert.Equal(new object[] { signIn[0], "signin", "Jane Doe" }, site.Sql("SELECT LinkID, Url, Name FROM ellatra_message").Single());
+
+                // Checked in once: a second try finds no open appointment and writes nothing.
+                site.NewRequest();
+                var again = TestSite.Json(site.Controller<HomeController>().CheckAppointment(TestSite.Form("cusID", jane.Id.ToString())));
+                Assert.Equal("appointment", (string)again["type"]);
+                Assert.Single(site.Sql("SELECT Id FROM ellatra_signin"));
+                Assert.Single(site.Sql("SELECT Id FROM ellatra_message"));
             }
         }
 

@@ -125,7 +125,7 @@ namespace Valmetor.Tests
                 Row(site, "ellatra_appointment_detail", "AppointID", app, "EmployeeID", 3, "PID", "7", "Request", 1);
                 Reward(site, "true", "10", "0");
 
-                var json = TestSite.Json(site.Controller<ServiceController>().CompleteAppointment(TestSite.Form("cusID", cus.ToString())));
+                var json = TestSite.Json(site.Controller<ServiceController>().CompleteAppointment(TestSite.Form("cusID", cus.ToString(), "appID", app.ToString())));
 
                 Assert.Equal(new object[] { true, "Ann Lee", "12.50", "10.00%" }, new object[] { (bool)json["success"], (string)json["name"], (string)json["discount_points"], (string)json["discount_reward"] });
                 Assert.Equal(1L, site.Sql("SELECT CheckIn FROM ellatra_appointment").Single()[0]);
@@ -141,14 +141,14 @@ namespace Valmetor.Tests
             using (var site = new TestSite())
             {
                 var cus = Customer(site);
-                Row(site, "ellatra_appointment", "CustomerID", cus, "StartDate", DateTime.Today.AddDays(1));
+                var app = Row(site, "ellatra_appointment", "CustomerID", cus, "StartDate", DateTime.Today.AddDays(1));
                 var controller = site.Controller<ServiceController>();
 
                 var unknown = TestSite.Json(controller.CompleteAppointment(TestSite.Form("cusID", (cus + 1).ToString())));
                 Assert.Equal(new object[] { false, "customer" }, new object[] { (bool)unknown["success"], (string)unknown["message"] });
 
-                var none = TestSite.Json(controller.CompleteAppointment(TestSite.Form("cusID", cus.ToString())));
-                Assert.True((bool)none["success"]);
+                var none = TestSite.Json(controller.CompleteAppointment(TestSite.Form("cusID", cus.ToString(), "appID", app.ToString())));
+                Assert.Equal(new object[] { false, "appointment" }, new object[] { (bool)none["success"], (string)none["message"] });
                 Assert.Empty(site.Sql("SELECT Id FROM ellatra_signin"));
                 Assert.Equal(0L, site.Sql("SELECT CheckIn FROM ellatra_appointment").Single()[0]);
             }

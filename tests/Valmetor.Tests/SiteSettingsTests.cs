@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
@@ -52,7 +53,7 @@ namespace Valmetor.Tests
         }
 
         [Fact]
-        public void DBConfigWithAWrongPasswordFailsAtOnceAndKeepsSettings()
+        public void DBConfigWithAWrongPasswordOrFromAnotherMachineKeepsSettings()
         {
             using (var site = new TestSite())
             {
@@ -68,6 +69,12 @@ namespace Valmetor.Tests
                 Assert.StartsWith("Config Database Fail!<br>Login failed for user 'sa'.", (string)controller.ViewBag.Msg);
                 Assert.True(clock.Elapsed < TimeSpan.FromSeconds(5), clock.Elapsed.ToString());
                 Assert.Equal(before, File.ReadAllText(settings));
+
+                // The right login from another machine is refused before any connection.
+                var remote = site.Controller<DBConfigController>(local: false).Index(TestSite.Form("ServerName", "127.0.0.1," + SqlPort,
+                    "DatabaseName", "test", "UserName", "sa", "Password", "secret"));
+                Assert.Equal(403, ((HttpStatusCodeResult)remote).StatusCode);
+                Assert.Equal(before, File.ReadAllText(settings));
             }
         }
 
@@ -78,6 +85,10 @@ namespace Valmetor.Tests
             WriteFile(SiteDir, "Content/css/Site.css", "body { color: red; }");
             WriteFile(UpdateDir, "Index.cshtml", "<h1>new home</h1>");
             WriteFile(UpdateDir, "Site.css", "body { color: red; }");
+            // The editor plugin comes as an archive that is extracted over its earlier files.
+            WriteZip(SiteDir, "Content/Plugins/ckeditor.zip", "ckeditor/ckeditor.js", "old editor");
+            WriteFile(SiteDir, "Content/Plugins/ckeditor/ckeditor.js", "old editor");
+            WriteZip(UpdateDir, "ckeditor.zip", "ckeditor/ckeditor.js", "new editor");
             StartServer("UpdateServer", "\"" + UpdateDir + "\" " + Port);
 
             var first = TestSite.Json(CheckUpdate());
@@ -85,6 +96,7 @@ namespace Valmetor.Tests
             Assert.True((bool)first["App"]);
             Assert.Equal("<h1>new home</h1>", File.ReadAllText(Path.Combine(SiteDir, "Views/Home/Index.cshtml")));
             Assert.Equal("body { color: red; }", File.ReadAllText(Path.Combine(SiteDir, "Content/css/Site.css")));
+            Assert.Equal("new editor", File.ReadAllText(Path.Combine(SiteDir, "Content/Plugins/ckeditor/ckeditor.js")));
 
             var second = TestSite.Json(CheckUpdate());
             Assert.Equal("No Update", (string)second["Msg"]);
@@ -101,6 +113,15 @@ namespace Valmetor.Tests
             var path = Path.Combine(root, relativePath);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, content);
+        }
+
+        private static void WriteZip(string root, string relativePath, string entry, string content)
+        {
+            var path = Path.Combine(root, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry(entry).Open()))
+                writer.Write(content);
         }
 
         // Runs a stand-in of stubs/ (the solution builds them) until the test ends.

@@ -60,28 +60,38 @@ namespace Valmetor.Tests
             DependencyResolver.SetResolver(t => scope.ResolveOptional(t), t => new object[0]);
         }
 
-        public T Controller<T>() where T : Controller
+        public T Controller<T>(bool local = true) where T : Controller
         {
-            return Initialize(Scope.Resolve<T>(), BaseDir);
+            return Initialize(Scope.Resolve<T>(), BaseDir, local);
         }
 
         /// <summary>
         /// Gives the controller a request as MVC does. The request is a stand-in: a real
         /// HttpContext would start System.Web's runtime, after which App.config is no longer read.
-        /// Server.MapPath maps "~/x" and "/x" under siteRoot.
+        /// Server.MapPath maps "~/x" and "/x" under siteRoot; the request comes from this machine
+        /// unless local is false.
         /// </summary>
-        public static T Initialize<T>(T controller, string siteRoot) where T : Controller
+        public static T Initialize<T>(T controller, string siteRoot, bool local = true) where T : Controller
         {
             var initialize = typeof(Controller).GetMethod("Initialize", BindingFlags.Instance | BindingFlags.NonPublic);
-            initialize.Invoke(controller, new object[] { new RequestContext(new FakeHttpContext(siteRoot), new RouteData()) });
+            initialize.Invoke(controller, new object[] { new RequestContext(new FakeHttpContext(siteRoot, local), new RouteData()) });
             return controller;
         }
 
         private sealed class FakeHttpContext : HttpContextBase
         {
             private readonly FakeServer _server;
-            public FakeHttpContext(string root) { _server = new FakeServer(root); }
+            private readonly FakeRequest _request;
+            public FakeHttpContext(string root, bool local) { _server = new FakeServer(root); _request = new FakeRequest(local); }
             public override HttpServerUtilityBase Server { get { return _server; } }
+            public override HttpRequestBase Request { get { return _request; } }
+        }
+
+        private sealed class FakeRequest : HttpRequestBase
+        {
+            private readonly bool _local;
+            public FakeRequest(bool local) { _local = local; }
+            public override bool IsLocal { get { return _local; } }
         }
 
         private sealed class FakeServer : HttpServerUtilityBase
