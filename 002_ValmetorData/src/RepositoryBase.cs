@@ -103,7 +103,7 @@ namespace Valmetor.Data
             }
             catch (Exception ex)
             {
-                return new List<T>().AsQueryable();
+                throw ex;
             }
 
         }
@@ -136,7 +136,7 @@ namespace Valmetor.Data
             }
             catch (Exception ex)
             {
-                return null;
+                throw ex;
             }
         }
 

@@ -92,6 +92,7 @@ namespace Valmetor.Data
             var item = _connectionFactory.GetConnection.Query<int>(insertSQL, entity)
                                                        .Take(1)
                                                        .SingleOrDefault();
+            _connectionFactory.CloseConnection();
             typeof(T).GetProperty("Id").SetValue(entity, item);
             return entity;
         }
@@ -99,8 +100,9 @@ namespace Valmetor.Data
         {
             if (entities.Any())
             {
-                string insertSQL = GenInsert(entities.FirstOrDefault());
-                _connectionFactory.GetConnection.Execute(insertSQL, entities);
+                // Entities with other non-null properties get their own column list.
+                foreach (var group in entities.GroupBy(GenInsert))
+                    _connectionFactory.GetConnection.Execute(group.Key, group);
                 _connectionFactory.CloseConnection();
             }
             return entities;

@@ -1,8 +1,12 @@
 using System;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
+using System.Threading.Tasks;
 using Autofac;
 using Valmetor.Core.Domain.Appointments;
 using Valmetor.Core.Domain.Customers;
+using Valmetor.Data;
+using Valmetor.Data.Extensions;
 using Valmetor.Services.Appointments;
 using Valmetor.Services.Configs;
 using Valmetor.Services.Customers;
@@ -64,6 +68,33 @@ namespace Valmetor.Tests
                     .GetList(i => i.StartDate.Year == today.Year && !i.CheckIn, o => o.OrderBy(i => i.StartDate)).Single();
 
                 Assert.Equal(new[] { "1", "2" }, found.AppointmentDetails.Select(d => d.PID).OrderBy(p => p));
+            }
+        }
+
+        [Fact]
+        public void RefreshingAllEntitiesReloadsSavedRowsBesideAnUnsavedOne()
+        {
+            using (var site = new TestSite())
+            using (var context = new ValmetorDataContext())
+            {
+                site.Add(new Customer { FirstName = "Ann" });
+                var ann = context.Set<Customer>().Single();
+                context.Set<Customer>().Add(new Customer { FirstName = "Bo" });
+                site.Sql("UPDATE ellatra_customer SET FirstName = 'Anne'");
+
+                context.RefreshAllEntites(RefreshMode.StoreWins);
+
+                Assert.Equal("Anne", ann.FirstName);
+            }
+        }
+
+        [Fact]
+        public async Task AFailedLookupByKeyReachesTheCaller()
+        {
+            using (var site = new TestSite())
+            {
+                // The key of a customer is a number.
+                await Assert.ThrowsAnyAsync<Exception>(() => site.Scope.Resolve<ICustomerService>().FindAsync("Ann"));
             }
         }
     }

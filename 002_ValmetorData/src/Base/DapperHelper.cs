@@ -1,5 +1,6 @@
 using Dapper;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlClient;
@@ -12,8 +13,8 @@ namespace Valmetor.Data.Base
 {
     public static class DapperHelper
     {
-        private static readonly Dictionary<string, string> _connCache
-            = new Dictionary<string, string>();
+        private static readonly ConcurrentDictionary<string, string> _connCache
+            = new ConcurrentDictionary<string, string>();
         private static readonly object _lock = new object();
 
         private static string GetCachedConnectionString(string site = "default")
@@ -114,7 +115,7 @@ namespace Valmetor.Data.Base
                 catch (Exception ex)
                 {
                     ex.LogAction();
-                    return 0;
+                    throw;
                 }
             }
         }

@@ -11,9 +11,8 @@ namespace Valmetor.Data.Extensions
         public static DbContext RefreshEntites(this DbContext dbContext, RefreshMode refreshMode, Type entityType)
         {
             var objectContext = (dbContext as IObjectContextAdapter).ObjectContext;
-            // Detached entries are excluded; entries without a key, such as unsaved additions,
-            // cannot be reloaded and are filtered out.
-            var refreshableObjects = (from entry in objectContext.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted | System.Data.Entity.EntityState.Modified)
+            // Detached and unsaved added entries are excluded: they cannot be reloaded.
+            var refreshableObjects = (from entry in objectContext.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted | System.Data.Entity.EntityState.Modified)
                                       where (entityType == null || entry.Entity.GetType() == entityType) && entry.EntityKey != null
                                       select entry.Entity).ToArray();
             // With StoreWins, local changes to these entities are overwritten by database values.

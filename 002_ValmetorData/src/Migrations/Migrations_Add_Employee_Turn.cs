@@ -25,9 +25,9 @@ namespace Valmetor.Data.Migrations
                         ToAt = c.DateTime(),
                         Memo = c.String(maxLength: 128, unicode: false),
                         Status = c.String(maxLength: 128, unicode: false),
-                        CreatedByID = c.Int(nullable: false),
+                        CreatedByID = c.String(nullable: false, maxLength: 128),
                         EmployeeID = c.Int(nullable: false),
-                        UpdatedByID = c.Int(),
+                        UpdatedByID = c.String(maxLength: 128),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("dbo.ellatra_users", t => t.CreatedByID)

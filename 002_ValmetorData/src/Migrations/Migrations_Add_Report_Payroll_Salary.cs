@@ -31,12 +31,12 @@ namespace Valmetor.Data.Migrations
                         Online = c.Decimal(nullable: false, precision: 18, scale: 2),
                         Cash = c.Decimal(nullable: false, precision: 18, scale: 2),
                         EmployeeID = c.Int(),
-                        TotalSalary = c.DateTime(),
+                        TotalSalary = c.Decimal(precision: 18, scale: 2),
                         PaymentDate = c.DateTime(),
                         MonthOfSalary = c.String(maxLength: 128),
                         Note = c.String(maxLength: 128),
-                        CreatedByID = c.Int(nullable: false),
-                        UpdatedByID = c.Int(nullable: false),
+                        CreatedByID = c.String(nullable: false, maxLength: 128),
+                        UpdatedByID = c.String(nullable: false, maxLength: 128),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("dbo.ellatra_users", t => t.CreatedByID)

@@ -5,7 +5,6 @@ namespace Valmetor.Data.Migrations
     using System.Data.Entity.Migrations;
     using System.Data.Entity.Migrations.Infrastructure;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
     public sealed partial class Migrations_First_Init_Table : DbMigration, IMigrationMetadata
     {
         public override void Up()
