@@ -12,6 +12,7 @@ using Valmetor.Core.Caching;
 using Valmetor.Core.Data;
 using Valmetor.Core.Domain.Configs;
 using Valmetor.Data;
+using Valmetor.Data.Extensions;
 using Valmetor.Utility;
 
 namespace Valmetor.Services
@@ -41,7 +42,7 @@ namespace Valmetor.Services
             // Needs a live request, with DataEntities stored under "_EntitiesContext". StoreWins
             // discards local values for what it refreshes.
             var db = (DataEntities)HttpContext.Current.Items["_EntitiesContext"];
-            ((IObjectContextAdapter)db).ObjectContext.Refresh(RefreshMode.StoreWins, db);
+            db.RefreshAllEntites(RefreshMode.StoreWins);
         }
 
         public IQueryable<T> GetList(

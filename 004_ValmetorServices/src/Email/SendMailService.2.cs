@@ -94,28 +94,30 @@ namespace Valmetor.Services.Email
         }
 
         /// <summary>
-        /// Placeholders are filled from param before sending. The first MailMessage argument is the
-        /// sender address, so name must be a valid address; from is used only when name is "".
+        /// Placeholders are filled from param before sending. from is the sender address and name
+        /// its display name; from stands for the name too when name is "".
         /// </summary>
         public bool SendMail(string from, string name, string to, string subject, string body, 
             List<KeyValuePair<string, string>> param = null, SmtpClient smtpConfig = null)
         {
             if (param != null)
                 body = Globals.FormatTextEmailParam(body, param);
-            // Only "" is replaced; a null name reaches MailMessage, which throws.
             if (name == "") name = from;
-            var message = new MailMessage(name, to, subject, body);
-            message.BodyEncoding = Encoding.UTF8;
-            message.IsBodyHtml = true;
-            // Without a supplied client, config is read and a new client is built on every call.
-            // Send is synchronous, so true means the server accepted the message and any failure
-            // throws.
-            if (smtpConfig == null)
+            using (var message = new MailMessage(from, to, subject, body))
             {
-                var config = DoConfig();
-                smtpConfig = DoConfig(config.host, config.port, config.useSSL, config.sender, config.password, config.useDefaultCredentials);
+                message.From = new MailAddress(from, name);
+                message.BodyEncoding = Encoding.UTF8;
+                message.IsBodyHtml = true;
+                // Without a supplied client, config is read and a new client is built on every call.
+                // Send is synchronous, so true means the server accepted the message and any failure
+                // throws.
+                if (smtpConfig == null)
+                {
+                    var config = DoConfig();
+                    smtpConfig = DoConfig(config.host, config.port, config.useSSL, config.sender, config.password, config.useDefaultCredentials);
+                }
+                smtpConfig.Send(message);
             }
-            smtpConfig.Send(message);
             return true;
         }
 
@@ -136,31 +138,34 @@ namespace Valmetor.Services.Email
                 body = Globals.FormatTextEmailParam(body, param);
             if (from == "") from = ConstFrontEnd.domainNoTag;
             if (name == "") name = from;
-            var message = new MailMessage();
-            message.From = new MailAddress(from, name);
-            message.To.Add(to);
-            message.Subject = subject;
-            message.BodyEncoding = Encoding.UTF8;
-            message.Priority = MailPriority.Normal;
-            message.IsBodyHtml = true;
-            message.ReplyToList.Add(new MailAddress(from));
-            message.Body = body;
-            if (!string.IsNullOrEmpty(file))
+            // Disposing the message closes its attachment's file.
+            using (var message = new MailMessage())
             {
-                // A missing file is skipped without error, and the mail goes out without the
-                // attachment.
-                if (System.IO.File.Exists(file))
+                message.From = new MailAddress(from, name);
+                message.To.Add(to);
+                message.Subject = subject;
+                message.BodyEncoding = Encoding.UTF8;
+                message.Priority = MailPriority.Normal;
+                message.IsBodyHtml = true;
+                message.ReplyToList.Add(new MailAddress(from));
+                message.Body = body;
+                if (!string.IsNullOrEmpty(file))
                 {
-                    var attachment = new Attachment(file);
-                    message.Attachments.Add(attachment);
+                    // A missing file is skipped without error, and the mail goes out without the
+                    // attachment.
+                    if (System.IO.File.Exists(file))
+                    {
+                        var attachment = new Attachment(file);
+                        message.Attachments.Add(attachment);
+                    }
                 }
+                if (smtpConfig == null)
+                {
+                    var config = DoConfig();
+                    smtpConfig = DoConfig(config.host, config.port, config.useSSL, config.sender, config.password, config.useDefaultCredentials);
+                }
+                smtpConfig.Send(message);
             }
-            if (smtpConfig == null)
-            {
-                var config = DoConfig();
-                smtpConfig = DoConfig(config.host, config.port, config.useSSL, config.sender, config.password, config.useDefaultCredentials);
-            }
-            smtpConfig.Send(message);
             return true;
         }
 
@@ -180,7 +185,14 @@ namespace Valmetor.Services.Email
                 // ends.
                 mailThread = new System.Threading.Thread(delegate ()
                 {
-                    SendMail(SendFrom, FromName, SendTo, Subject, Body, param, smtpConfig);
+                    // A failure ends this thread only; left unhandled it would end the process.
+                    try
+                    {
+                        SendMail(SendFrom, FromName, SendTo, Subject, Body, param, smtpConfig);
+                    }
+                    catch
+                    {
+                    }
                 });
                 mailThread.Start();
             }
@@ -207,10 +219,16 @@ namespace Valmetor.Services.Email
                     var i = 0;
                     // The lists are read after this method returns, so callers must not change
                     // them afterwards.
-                    foreach (var item in SendTo)
+                    try
                     {
-                        SendMail(SendFrom, FromName, item, Subject, Body[i], param, smtpConfig);
-                        i++;
+                        foreach (var item in SendTo)
+                        {
+                            SendMail(SendFrom, FromName, item, Subject, Body[i], param, smtpConfig);
+                            i++;
+                        }
+                    }
+                    catch
+                    {
                     }
                 });
                 mailThread.Start();
@@ -235,9 +253,15 @@ namespace Valmetor.Services.Email
                 System.Threading.Thread mailThread;
                 mailThread = new System.Threading.Thread(delegate ()
                 {
-                    foreach (var item in SendTo)
+                    try
                     {
-                        SendMail(SendFrom, FromName, item, Subject, Body, param, smtpConfig);
+                        foreach (var item in SendTo)
+                        {
+                            SendMail(SendFrom, FromName, item, Subject, Body, param, smtpConfig);
+                        }
+                    }
+                    catch
+                    {
                     }
                 });
                 mailThread.Start();
