@@ -69,14 +69,15 @@ namespace Valmetor.Repositories.Email
 			try
 			{
 				SmtpClient smtp = smtpConfig;
-				MailMessage mailMessage = new MailMessage(new MailAddress(from, name), new MailAddress(to));
-				mailMessage.Subject = subject;
-				mailMessage.Body = body;
-				mailMessage.IsBodyHtml = true;
-				mailMessage.BodyEncoding = Encoding.UTF8;
-				mailMessage.SubjectEncoding = Encoding.UTF8;
-				smtp.Send(mailMessage);
-				mailMessage.Dispose();
+				using (MailMessage mailMessage = new MailMessage(new MailAddress(from, name), new MailAddress(to)))
+				{
+					mailMessage.Subject = subject;
+					mailMessage.Body = body;
+					mailMessage.IsBodyHtml = true;
+					mailMessage.BodyEncoding = Encoding.UTF8;
+					mailMessage.SubjectEncoding = Encoding.UTF8;
+					smtp.Send(mailMessage);
+				}
 				return true;
 			}
 			catch (Exception ex)
@@ -92,22 +93,25 @@ namespace Valmetor.Repositories.Email
 		{
 			try
 			{
-				MailMessage mailMessage = new MailMessage(new MailAddress(from, name), new MailAddress(to));
-				mailMessage.Subject = subject;
-				mailMessage.Body = body;
-				mailMessage.IsBodyHtml = true;
-				mailMessage.BodyEncoding = Encoding.UTF8;
-				mailMessage.SubjectEncoding = Encoding.UTF8;
-				//file
-				Attachment data = new Attachment(file);
-				// Copies the file's creation, write and access times into the attachment headers.
-				System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
-				disposition.CreationDate = System.IO.File.GetCreationTime(file);
-				disposition.ModificationDate = System.IO.File.GetLastWriteTime(file);
-				disposition.ReadDate = System.IO.File.GetLastAccessTime(file);
-				mailMessage.Attachments.Add(data);
-				//send
-				smtp.Send(mailMessage);
+				// Disposing the message closes the attachment's file, whether or not the send succeeds.
+				using (MailMessage mailMessage = new MailMessage(new MailAddress(from, name), new MailAddress(to)))
+				{
+					mailMessage.Subject = subject;
+					mailMessage.Body = body;
+					mailMessage.IsBodyHtml = true;
+					mailMessage.BodyEncoding = Encoding.UTF8;
+					mailMessage.SubjectEncoding = Encoding.UTF8;
+					//file
+					Attachment data = new Attachment(file);
+					// Copies the file's creation, write and access times into the attachment headers.
+					System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
+					disposition.CreationDate = System.IO.File.GetCreationTime(file);
+					disposition.ModificationDate = System.IO.File.GetLastWriteTime(file);
+					disposition.ReadDate = System.IO.File.GetLastAccessTime(file);
+					mailMessage.Attachments.Add(data);
+					//send
+					smtp.Send(mailMessage);
+				}
 				return true;
 			}
 			catch (Exception ex)
@@ -133,13 +137,15 @@ namespace Valmetor.Repositories.Email
 				{
 					for (int i = 0; i < ti.toMail.Count; i++)
 					{
-						MailMessage mailMessage = new MailMessage(new MailAddress(ti.fromMail, ti.fromName), new MailAddress(ti.toMail[i]));
-						mailMessage.Subject = ti.subject;
-						mailMessage.Body = ti.body[i];
-						mailMessage.IsBodyHtml = true;
-						mailMessage.BodyEncoding = Encoding.UTF8;
-						mailMessage.SubjectEncoding = Encoding.UTF8;
-						smtp.Send(mailMessage);
+						using (MailMessage mailMessage = new MailMessage(new MailAddress(ti.fromMail, ti.fromName), new MailAddress(ti.toMail[i])))
+						{
+							mailMessage.Subject = ti.subject;
+							mailMessage.Body = ti.body[i];
+							mailMessage.IsBodyHtml = true;
+							mailMessage.BodyEncoding = Encoding.UTF8;
+							mailMessage.SubjectEncoding = Encoding.UTF8;
+							smtp.Send(mailMessage);
+						}
 					}
 				}
 				Console.WriteLine("Hello from the thread pool.");
@@ -156,7 +162,7 @@ namespace Valmetor.Repositories.Email
 			{
 
 
-				Regex re = new Regex(@"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+				Regex re = new Regex(@"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");
 				bool isValidMail = re.IsMatch(SendTo);
 				if (!isValidMail)
 				{
