@@ -176,7 +176,7 @@ namespace Valmetor.Core.Utilities
             var detail = string.Empty;
             if (listDetail != null && listDetail.Count > 0)
             {
-                detail = listDetail.Select(SerializeJSON).Aggregate(detail, (current, obj) => current + "\\n---------------------------------------------\\n" + (string.IsNullOrEmpty(obj) ? "null" : obj));
+                detail = listDetail.Select(SerializeJSON).Aggregate(detail, (current, obj) => current + "\n---------------------------------------------\n" + (string.IsNullOrEmpty(obj) ? "null" : obj));
             }
 
             var objRetVal = json + detail;

@@ -172,7 +172,7 @@ namespace Valmetor.WebSignIn.Controllers.Helper
             string jsonDetail = string.Empty;
             if (listDetail != null && listDetail.Count > 0)
             {
-                jsonDetail = listDetail.Select(obj => SerializerHelper.SerializeJSON(obj)).Aggregate(jsonDetail, (current, obj) => current + "\\n---------------------------------------------\\n" + (string.IsNullOrEmpty(obj) ? "null" : obj));
+                jsonDetail = listDetail.Select(obj => SerializerHelper.SerializeJSON(obj)).Aggregate(jsonDetail, (current, obj) => current + "\n---------------------------------------------\n" + (string.IsNullOrEmpty(obj) ? "null" : obj));
             }
 
             var result = jsonMaster + jsonDetail;
