@@ -23,11 +23,11 @@ namespace Valmetor.Core.Extensions
             if (s1.IsEmpty()) s1 = text1;
             if (s2.IsEmpty()) s2 = text2;
 
-            var e1 = s1.IsNumeric();
-            var e2 = s2.IsNumeric();
+            var isNumeric1 = s1.IsNumeric();
+            var isNumeric2 = s2.IsNumeric();
 
             // both are numeric
-            if (e1 & e2)
+            if (isNumeric1 & isNumeric2)
             {
                 int i1 = s1.ToInt(), i2 = s2.ToInt();
 
@@ -40,9 +40,9 @@ namespace Valmetor.Core.Extensions
             }
 
             // If one is numeric, it is less than the one containing character data.
-            if (e1 && !e2)
+            if (isNumeric1 && !isNumeric2)
                 return -1;
-            else if (!e1 & e2)
+            else if (!isNumeric1 & isNumeric2)
                 return 1;
 
             // Both are characters, perform normal string comparison.

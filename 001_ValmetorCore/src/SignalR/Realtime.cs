@@ -55,8 +55,7 @@ namespace Valmetor.Core.SignalR
                 await InitializeSignalR(urlCustom);
             }
             if (connection == null) return false;
-            var objRetVal = connection.State == ConnectionState.Connected;
-            return objRetVal;
+            return connection.State == ConnectionState.Connected;
         }
 
         public static async Task<string> ConnectionID(string urlServerSignalR)

@@ -138,8 +138,7 @@ namespace Valmetor.Core.Utilities
 
                 try
                 {
-                    var arrBytes = JsonConvert.SerializeObject(obj);
-                    return arrBytes;
+                    return JsonConvert.SerializeObject(obj);
                 }
                 catch (Exception ex)
                 {
@@ -179,8 +178,7 @@ namespace Valmetor.Core.Utilities
                 detail = listDetail.Select(SerializeJSON).Aggregate(detail, (current, obj) => current + "\n---------------------------------------------\n" + (string.IsNullOrEmpty(obj) ? "null" : obj));
             }
 
-            var objRetVal = json + detail;
-            return objRetVal;
+            return json + detail;
         }
 
         #endregion
