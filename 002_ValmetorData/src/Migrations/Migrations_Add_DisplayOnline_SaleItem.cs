@@ -30,7 +30,7 @@ namespace Valmetor.Data.Migrations
         
         System.String System.Data.Entity.Migrations.Infrastructure.IMigrationMetadata.Target
         {
-            get { return ((global::System.Resources.ResourceManager)Resources).GetString("Target"); }
+            get { return Resources.GetString("Target"); }
         }
 
         private readonly global::System.Resources.ResourceManager Resources = new global::System.Resources.ResourceManager(typeof(Migrations_Add_DisplayOnline_SaleItem));
