@@ -10,10 +10,10 @@ using System.Data;
 
 namespace Valmetor.Data
 {
-    public class RepositoryBase1<T>
+    public class DapperRepositoryBase<T>
     {
         private IConnectionFactory _connectionFactory;
-        public RepositoryBase1(IConnectionFactory connectionFactory)
+        public DapperRepositoryBase(IConnectionFactory connectionFactory)
         {
             _connectionFactory = connectionFactory;
         }
@@ -219,8 +219,8 @@ namespace Valmetor.Data
         public string GenInsert(T entity)
         {
             List<string> properties = new List<string>();
-            var type = typeof(T).GetProperties();
-            foreach (var item in type)
+            var propertyInfos = typeof(T).GetProperties();
+            foreach (var item in propertyInfos)
             {
                 var property = typeof(T).GetProperty(item.Name);
                 var isVirtual = property.GetGetMethod().IsVirtual;
@@ -239,8 +239,8 @@ namespace Valmetor.Data
         public string GenUpdate(T entity)
         {
             List<string> properties = new List<string>();
-            var type = typeof(T).GetProperties();
-            foreach (var item in type)
+            var propertyInfos = typeof(T).GetProperties();
+            foreach (var item in propertyInfos)
             {
                 var isVirtual = typeof(T).GetProperty(item.Name).GetGetMethod().IsVirtual;
                 if (!isVirtual && item.Name != "Id")
