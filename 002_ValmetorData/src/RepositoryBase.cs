@@ -296,8 +296,7 @@ namespace Valmetor.Data
             if (tableName.HasValue())
             {
                 string sqlCommand = string.Format("DELETE FROM {0}", tableName);
-                var item = await this.QuerySQLAsync(sqlCommand);
-                return item;
+                return await this.QuerySQLAsync(sqlCommand);
             }
             return 0;
         }
@@ -307,8 +306,7 @@ namespace Valmetor.Data
             if (tableName.HasValue())
             {
                 string sqlCommand = string.Format("DBCC CHECKIDENT ('{0}', RESEED, {1});", tableName, startID);
-                var item = await this.QuerySQLAsync(sqlCommand);
-                return item;
+                return await this.QuerySQLAsync(sqlCommand);
             }
             return 0;
         }
@@ -432,7 +430,7 @@ namespace Valmetor.Data
             var entry = DataContext.EntryGet(entity);
             if (entry.State != EntityState.Detached)
             {
-                var props = from prop in entry.CurrentValues.PropertyNames.Select(p => new { p, prop = entry.Property(p) }).Where(c => c.prop.IsModified) select prop.prop;
+                var props = from p in entry.CurrentValues.PropertyNames let prop = entry.Property(p) where prop.IsModified select prop;
                 foreach (var prop in props)
                 {
                     item.Add(prop.Name, prop.OriginalValue);
@@ -484,8 +482,8 @@ namespace Valmetor.Data
         /// </summary>
         private void RefeshAll(ObjectContext context)
         {
-            var entiries = from entry in context.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Deleted | EntityState.Modified) where entry.EntityKey != null select entry.Entity;
-            context.Refresh(RefreshMode.StoreWins, entiries);
+            var entities = from entry in context.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Deleted | EntityState.Modified) where entry.EntityKey != null select entry.Entity;
+            context.Refresh(RefreshMode.StoreWins, entities);
         }
         #endregion
     }

@@ -56,15 +56,15 @@ namespace Valmetor.Data
         { 
             try
             {
-                var text = StringExtensions.GetString(DirFile.ReadFile("settings.txt"));
+                var text = DirFile.ReadFile("settings.txt").GetString();
                 text = text.DecryptBase64();
-                var ett = text.Replace("\\\\", "\\");
+                var connectionString = text.Replace("\\\\", "\\");
                 // Only logs whether a value was found, so the connection string itself never goes
                 // into the log file.
-                Log("Get Connection: " + (ett.HasValue() ? "found" : "empty"));
-                if (ett.HasValue())
+                Log("Get Connection: " + (connectionString.HasValue() ? "found" : "empty"));
+                if (connectionString.HasValue())
                 {
-                    return ett;
+                    return connectionString;
                 }
                 throw Error.Application("A connection string could not be resolved for the parameterless constructor of the derived DbContext. Either the database is not installed, or the file 'Settings.txt' does not exist or contains invalid content.");
             }

@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Valmetor.Core.Utilities;
-using File = Valmetor.Core.Utilities.DirFile;
 namespace Valmetor.Data.Base
 {
     public static class DapperHelper
@@ -26,8 +25,7 @@ namespace Valmetor.Data.Base
             {
                 if (!_connCache.ContainsKey(site))
                 {
-                    var val = ConnectionString;
-                    _connCache[site] = val;
+                    _connCache[site] = ConnectionString;
                 }
                 return _connCache[site];
             }
@@ -36,8 +34,8 @@ namespace Valmetor.Data.Base
         {
             get
             {
-                var keykp = File.ReadFile("settings.txt").GetString().DecryptBase64();
-                return keykp.Replace(@"\\", @"\");
+                var connectionString = DirFile.ReadFile("settings.txt").GetString().DecryptBase64();
+                return connectionString.Replace(@"\\", @"\");
             }
         }
 

@@ -24,7 +24,7 @@ namespace Valmetor.Data.Base
         public static T GetItem<T>(int? id) 
         {
             // A null id becomes 0, which the overload below answers with default(T).
-            return GetItem<T>(id.HasValue ? id.GetValueOrDefault() : 0);
+            return GetItem<T>(id ?? 0);
         }
 
         public static T GetItem<T>(int id)
