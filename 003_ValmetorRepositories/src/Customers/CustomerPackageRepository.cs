@@ -18,6 +18,6 @@ namespace Valmetor.Repositories.Customers
         /// <summary>
         /// The connection factory is handed straight to RepositoryBase, which owns its use.
         /// </summary>
-        public CustomerPackageRepository(IConnectionFactory databaseFactory) : base(databaseFactory) { }
+        public CustomerPackageRepository(IConnectionFactory connectionFactory) : base(connectionFactory) { }
     }
 }

@@ -21,8 +21,7 @@ namespace Valmetor.Repositories.Localization
             var list = await GetListAsync(orderBy: o => o.OrderByDescending(i => i.Order));
             // Take(1) keeps SingleOrDefault from throwing when several rows exist.
             var item = list.Take(1).SingleOrDefault() ?? new Language { Order = 0 };
-            var itemLast = item;
-            return itemLast.Order;
+            return item.Order;
         }
 
         /// <summary>

@@ -7,8 +7,7 @@ using Valmetor.Core.Domain.Orders;
 namespace Valmetor.Repositories.Orders
 {
     /// <summary>
-    /// Stores card-terminal batch requests through the inherited generic operations, keeping the
-    /// type name exactly as it stands.
+    /// Stores card-terminal batch requests through the inherited generic operations.
     /// </summary>
     public class PAXBathRequestRepository : RepositoryBase<PAXBathRequest>, IPAXBathRequestRepository
     {

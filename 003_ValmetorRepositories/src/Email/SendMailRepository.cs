@@ -68,7 +68,6 @@ namespace Valmetor.Repositories.Email
 		{
 			try
 			{
-				SmtpClient smtp = smtpConfig;
 				using (MailMessage mailMessage = new MailMessage(new MailAddress(from, name), new MailAddress(to)))
 				{
 					mailMessage.Subject = subject;
@@ -76,7 +75,7 @@ namespace Valmetor.Repositories.Email
 					mailMessage.IsBodyHtml = true;
 					mailMessage.BodyEncoding = Encoding.UTF8;
 					mailMessage.SubjectEncoding = Encoding.UTF8;
-					smtp.Send(mailMessage);
+					smtpConfig.Send(mailMessage);
 				}
 				return true;
 			}
