@@ -71,7 +71,7 @@ namespace Valmetor.Services.Categories
             var cachingProvider = new InMemoryCache();
             // Cached per site and language for 12 hours of sliding expiry. Each access resets the
             // timer, so a busy key never reloads until ClearCache is called.
-            return cachingProvider.Get("Categories_" + site + "_" + lang, (System.Web.Caching.CacheDependency)null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromHours(12), () =>
+            return cachingProvider.Get("Categories_" + site + "_" + lang, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromHours(12), () =>
             {
                 // Only "service" and "product" categories are cached, sorted by Order.
                 return _paramRepository.GetList(i => (i.Type.Equals("service") || i.Type.Equals("product")) && i.Site.Equals(site) && i.Lang.Equals(lang), o => o.OrderBy(i => i.Order)).ToList();

@@ -149,8 +149,7 @@ namespace Valmetor.Services.Email
                     body[index] = body[index].Replace(item.Key, item.Value);
                 }
             }
-            var task = _paramRepository.SendMailsWithThread(from, name, to, subject, body, smtp);
-            return task;
+            return _paramRepository.SendMailsWithThread(from, name, to, subject, body, smtp);
         }
 
         /// <summary>

@@ -162,8 +162,6 @@ namespace Valmetor.Services.Employees
         
         public virtual List<Employee> GetListMain()
         {
-            var date = DateTime.Now;
-             
             // Hourly staff appear only once clocked in with a TurnIn set. Everyone else appears
             // whenever they are scheduled today.
             var list = GetListToday(false).Where(i =>( !i.ByHour || (i.ByHour && i.ClockIn && i.TurnIn.HasValue)));
@@ -174,11 +172,11 @@ namespace Valmetor.Services.Employees
         {
             // Expects "HH:mm". Anything without exactly one colon gives null. For example "9:30"
             // gives today at 09:30:00.
-            string[] seconds = time.Split(':');
-            if (seconds.Length != 2)
+            string[] hourAndMinute = time.Split(':');
+            if (hourAndMinute.Length != 2)
                 return null;
             DateTime today = DateTime.Today;
-            return new DateTime(today.Year, today.Month, today.Day, seconds[0].ToInt(), seconds[1].ToInt(), 0);
+            return new DateTime(today.Year, today.Month, today.Day, hourAndMinute[0].ToInt(), hourAndMinute[1].ToInt(), 0);
         }      
 
         public int GetTurnNo()

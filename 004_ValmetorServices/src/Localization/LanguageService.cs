@@ -35,8 +35,7 @@ namespace Valmetor.Services.Localization
         /// </summary>
         public virtual async Task<int> GetOrderLast(string type = "")
         {
-            int x = await _paramRepository.GetOrderLast(type);
-            return x;
+            return await _paramRepository.GetOrderLast(type);
         }
 
         #endregion
@@ -51,8 +50,7 @@ namespace Valmetor.Services.Localization
         }
         public virtual async Task<Language> FindByKeyAsync(string key)
         {
-            Language x = await _paramRepository.FindByKeyAsync(key);
-            return x;
+            return await _paramRepository.FindByKeyAsync(key);
         }
         #endregion
 
