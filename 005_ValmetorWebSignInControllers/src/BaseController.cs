@@ -20,8 +20,7 @@ namespace Valmetor.WebSignIn.Controllers
         {
             get
             {
-                var val = _configService.GetContent("virtual_price", "main", "vn").ToDecimal();
-                return val;
+                return _configService.GetContent("virtual_price", "main", "vn").ToDecimal();
             }
         }
 

@@ -20,7 +20,6 @@ namespace Valmetor.WebSignIn.Controllers
         {
 
             const string updateComposer = "Valmetor.WebSignInNew";
-            var di = new DirectoryInfo(Directory.GetCurrentDirectory());
 
             if (!Directory.Exists(Server.MapPath("/Views/Banner/")))
                 Directory.CreateDirectory(Server.MapPath("/Views/Banner/"));
@@ -40,9 +39,9 @@ namespace Valmetor.WebSignIn.Controllers
                   new FileUpdate(){ Path = Server.MapPath("~/Content/Plugins/ckeditor.zip"), FileName= "ckeditor.zip"},
             };
 
-            var fileInfoss = fileCheck.Where(i => System.IO.File.Exists(i.Path)).Select(i => new System.IO.FileInfo(i.Path)).ToList();
+            var fileInfos = fileCheck.Where(i => System.IO.File.Exists(i.Path)).Select(i => new System.IO.FileInfo(i.Path)).ToList();
 
-            var listFileClient = fileInfoss.Select(file => new FileObjectModel
+            var listFileClient = fileInfos.Select(file => new FileObjectModel
             {
                 FileName = file.Name,
                 Size = file.Length,
@@ -72,21 +71,17 @@ namespace Valmetor.WebSignIn.Controllers
 
                 try
                 {
-                    String path = Directory.GetCurrentDirectory();
-
                     var totalCount = listObject.Count();
-                    var index = 0;
                     if (totalCount > 0)
                     {
                         foreach (var file in listObject)
                         {
-                            index = listObject.IndexOf(file) + 1;
-                            var fileHasDelete =
+                            var localFile =
                                 fileCheck.Where(i => i.FileName.Equals(file.FileName)).Take(1).SingleOrDefault();
 
-                            if (file.Action.Equals("D") && fileHasDelete != null)
+                            if (file.Action.Equals("D") && localFile != null)
                             {
-                                var fileInfo = new System.IO.FileInfo(fileHasDelete.Path);
+                                var fileInfo = new System.IO.FileInfo(localFile.Path);
                                 if (fileInfo.Exists)
                                 {
                                     fileInfo.Delete();
@@ -94,9 +89,6 @@ namespace Valmetor.WebSignIn.Controllers
                             }
 
                             if (!file.Action.Equals("M")) continue;
-
-                            var name = file.FileName;
-                            var percent = (index * 100) / totalCount;
 
                             var bytesFileGot = _remoteService.GetFile(file.FileName);
 
@@ -111,23 +103,23 @@ namespace Valmetor.WebSignIn.Controllers
                             }
 
 
-                            if (fileHasDelete == null) continue;
-                            var fileDel = new System.IO.FileInfo(fileHasDelete.Path);
+                            if (localFile == null) continue;
+                            var fileDel = new System.IO.FileInfo(localFile.Path);
                             if (fileDel.Exists)
                             {
                                 fileDel.Delete();
                             }
 
-                            using (System.IO.FileStream a = new System.IO.FileStream(fileHasDelete.Path, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
+                            using (System.IO.FileStream stream = new System.IO.FileStream(localFile.Path, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
                             {
-                                using (System.IO.BinaryWriter b = new System.IO.BinaryWriter(a))
+                                using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(stream))
                                 {
-                                    byte[] ff = SerializerHelper.DeserializeBois<byte[]>(bytesFileGot.Data);
-                                    b.Write(ff, 0, ff.Length);
+                                    byte[] fileBytes = SerializerHelper.DeserializeBois<byte[]>(bytesFileGot.Data);
+                                    writer.Write(fileBytes, 0, fileBytes.Length);
                                 }
                             }
 
-                            if (fileHasDelete.FileName == "ckeditor.zip")
+                            if (localFile.FileName == "ckeditor.zip")
                             {
                                 try
                                 {

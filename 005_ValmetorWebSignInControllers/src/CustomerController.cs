@@ -61,7 +61,7 @@ namespace Valmetor.WebSignIn.Controllers
             var rewardDiscountPoint = _configService.GetContent("reward_discount_point", "main", "vn").ToDecimal();
             var rewardDiscountVipPoint = _configService.GetContent("reward_discount_vip_point", "main", "vn").ToDecimal();
 
-            var reaWardPoint = "0";
+            var rewardPoint = "0";
 
             if (allowRewardDiscount && customer.TotalMonenRewardDiscount > 0)
             {
@@ -71,11 +71,11 @@ namespace Valmetor.WebSignIn.Controllers
                     {
                         if (customer.VIP && rewardDiscountVipPoint > 0)
                         {
-                            reaWardPoint = string.Format("{0:0.00}%", rewardDiscountVipPoint);
+                            rewardPoint = string.Format("{0:0.00}%", rewardDiscountVipPoint);
                         }
                         else
                         {
-                            reaWardPoint = string.Format("{0:0.00}%", rewardDiscountPoint);
+                            rewardPoint = string.Format("{0:0.00}%", rewardDiscountPoint);
                         }
 
 
@@ -84,11 +84,11 @@ namespace Valmetor.WebSignIn.Controllers
                     {
                         if (customer.VIP && rewardDiscountVipPoint > 0)
                         {
-                            reaWardPoint = string.Format("${0:#,##0.00}", rewardDiscountVipPoint);
+                            rewardPoint = string.Format("${0:#,##0.00}", rewardDiscountVipPoint);
                         }
                         else
                         {
-                            reaWardPoint = string.Format("${0:#,##0.00}", rewardDiscountPoint);
+                            rewardPoint = string.Format("${0:#,##0.00}", rewardDiscountPoint);
                         }
                     }
                 }
@@ -100,7 +100,7 @@ namespace Valmetor.WebSignIn.Controllers
                 FullName = customer.FullName.Replace("'", @"\'"),
                 ID = customer.Id,
                 TotalPoint = string.Format("{0:#,##0.00}", customer.DiscountPatron ?? 0),
-                DiscountPoint = reaWardPoint,
+                DiscountPoint = rewardPoint,
             } }, JsonRequestBehavior.AllowGet);
 
         }
@@ -143,16 +143,16 @@ namespace Valmetor.WebSignIn.Controllers
                     NewSignIn = true,
                 };
 
-                var age = form["day"].ToInt();
+                var day = form["day"].ToInt();
                 var month = form["month"].ToInt();
                 var year = form["year"].ToInt();
 
-                if (age > 0 && month > 0 && year > 0)
+                if (day > 0 && month > 0 && year > 0)
                 {
-                    var a = string.Format("{0}/{1}/{2}", age, month, year).ToDate();
-                    if (a != null)
+                    var dateOfBirth = string.Format("{0}/{1}/{2}", day, month, year).ToDate();
+                    if (dateOfBirth != null)
                     {
-                        customer.DOB = a.Value;
+                        customer.DOB = dateOfBirth.Value;
                     }
                 }
 

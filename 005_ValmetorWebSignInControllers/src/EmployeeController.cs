@@ -108,11 +108,11 @@ namespace Valmetor.WebSignIn.Controllers
                 employee.TurnWorkTime = DateTime.Now;
                 employee.TurnOut = false;
                 employee.TurnOutTime = null;
-                var q = _employeeTurnService.GetList(i => i.EmployeeID.HasValue && i.Date.Equals(today)).ToList();
-                var qEmployeeTurn = q.Where(i => employee.Id.Equals(i.EmployeeID.Value)).Take(1).SingleOrDefault();
+                var todayTurns = _employeeTurnService.GetList(i => i.EmployeeID.HasValue && i.Date.Equals(today)).ToList();
+                var qEmployeeTurn = todayTurns.Where(i => employee.Id.Equals(i.EmployeeID.Value)).Take(1).SingleOrDefault();
                 if (qEmployeeTurn == null)
                 {
-                    var listEmployeeTurn = q.Where(i => !employee.Id.Equals(i.EmployeeID.Value) && i.Employee != null && !i.Employee.TurnWork)
+                    var listEmployeeTurn = todayTurns.Where(i => !employee.Id.Equals(i.EmployeeID.Value) && i.Employee != null && !i.Employee.TurnWork)
                         .ToList();
                     var qEmployeeTurnNew = new EmployeeTurn()
                     {
@@ -296,7 +296,7 @@ namespace Valmetor.WebSignIn.Controllers
                     hour = true;
                 }
                 long totalDays = 0;
-                long totalHours = 0;
+                long totalMinutes = 0;
                 if (hour || hourBySalary)
                 {
                     var qSalaryOfEmployee = qSalary.Where(i => i.EmployeeID.Value.Equals(employee.Id)).ToList();
@@ -321,7 +321,7 @@ namespace Valmetor.WebSignIn.Controllers
                         }
                         else if (hour)
                         {
-                            totalHours += checkinTime.DateDiff(checkoutTime, DateInterval.Minute);
+                            totalMinutes += checkinTime.DateDiff(checkoutTime, DateInterval.Minute);
                         }
                     }
                 }
@@ -333,9 +333,9 @@ namespace Valmetor.WebSignIn.Controllers
                 }
                 else if (hour)
                 {
-                    var hs = totalHours / 60;
-                    var m = (totalHours % 60) / 15;
-                    minSalary = (hs * employee.SalaryHour) + ((employee.SalaryHour / 4) * m);
+                    var wholeHours = totalMinutes / 60;
+                    var quarterHours = (totalMinutes % 60) / 15;
+                    minSalary = (wholeHours * employee.SalaryHour) + ((employee.SalaryHour / 4) * quarterHours);
                 }
 
                 var qOrderDetailOfEmployee = qOrderDetail.Where(i => i.EmployeeID.Value.Equals(employee.Id)).ToList();
@@ -402,10 +402,10 @@ namespace Valmetor.WebSignIn.Controllers
                 });
                 var discount =
                     -1 * serviceData.Sum(
-                        i => i.Promotion * i.Qualtity * (i.Path.Equals("technician") ? 1 : (i.Path.Equals("owner_technician") ? (decimal)0.5 : 0)));
+                        i => i.Promotion * i.Qualtity * (i.Path.Equals("technician") ? 1 : (i.Path.Equals("owner_technician") ? 0.5m : 0)));
                 var discountProduct =
                     -1 * productData.Sum(
-                        i => i.Promotion * i.Qualtity * (i.Path.Equals("technician") ? 1 : (i.Path.Equals("owner_technician") ? (decimal)0.5 : 0)));
+                        i => i.Promotion * i.Qualtity * (i.Path.Equals("technician") ? 1 : (i.Path.Equals("owner_technician") ? 0.5m : 0)));
                 var discountPKD = discountData.Sum(i => i.Price * (i.Path.Equals("technician") ? 1 : (i.Path.Equals("owner_technician") ? salaryPercent / 100 : 0)));
                 var totalDiscount = discountPKD + discount + discountProduct;
                 var costPKD = costData.Sum(i => i.Price * (i.Path.Equals("technician") ? 1 : (i.Path.Equals("owner_technician") ? salaryPercent / 100 : 0)));
@@ -476,7 +476,7 @@ namespace Valmetor.WebSignIn.Controllers
                 }
                 else if (employee.SalaryByType == "default")
                 {
-                    checkAmount = salary * (decimal) 0.5;
+                    checkAmount = salary * 0.5m;
                     bonusAmount = salary - checkAmount;
                 }
                 else if (employee.SalaryByType == "bycash")
@@ -514,7 +514,7 @@ namespace Valmetor.WebSignIn.Controllers
                     From = dateStart,
                     End = dateEnd,
                     TotalDay = totalDays == 0 ? "" : string.Format("{0:#,##0}", totalDays),
-                    TotalHour = string.Concat((totalHours >= 60 ? string.Format("{0}h", totalHours / 60) : ""), (totalHours % 60 > 0 ? string.Format("{0}m", totalHours % 60) : "")),
+                    TotalHour = string.Concat((totalMinutes >= 60 ? string.Format("{0}h", totalMinutes / 60) : ""), (totalMinutes % 60 > 0 ? string.Format("{0}m", totalMinutes % 60) : "")),
                     Employee = employee,
                     EmployeeID = employee.Id,
                     EmployeeName = employee.FullName,
@@ -555,13 +555,13 @@ namespace Valmetor.WebSignIn.Controllers
                     var serviceSalaryDay = serviceData.Where(i => i.Order.CreatedDate.Value.Date.Equals(day)).Sum(i => (i.Price + i.Promotion) * i.Qualtity) + discountTotalDay - servicePromotionDay;
                     var tipDay = tipData.Where(i => i.Order.CreatedDate.Value.Date.Equals(day)).Sum(i => i.Price * i.Qualtity);
 
-                    var refundQualityDay = qServiceRefund.Where(i => i.Refund.CreatedDate.Value.Date.Equals(day)).Sum(i => i.Qualtity * i.Price);
+                    var refundServiceDay = qServiceRefund.Where(i => i.Refund.CreatedDate.Value.Date.Equals(day)).Sum(i => i.Qualtity * i.Price);
                     var refundProductDay = qProductRefund.Where(i => i.Refund.CreatedDate.Value.Date.Equals(day)).Sum(i => i.Qualtity * i.Price);
                     var refundTipDay = qTipRefund.Where(i => i.Refund.CreatedDate.Value.Date.Equals(day)).Sum(i => i.Qualtity * i.Price);
                     var refundTaxDay = qProductRefund.Where(i => i.Refund.CreatedDate.Value.Date.Equals(day)).Sum(i => i.Qualtity * i.Tax);
-                    var refunDay = refundQualityDay + refundProductDay + refundTipDay + refundTaxDay;
-                    var totalServiceDay = serviceSalaryDay + servicePromotionDay - refunDay;
-                    var totalServiceTipDay = serviceSalaryDay + servicePromotionDay + tipDay - refunDay;
+                    var refundDay = refundServiceDay + refundProductDay + refundTipDay + refundTaxDay;
+                    var totalServiceDay = serviceSalaryDay + servicePromotionDay - refundDay;
+                    var totalServiceTipDay = serviceSalaryDay + servicePromotionDay + tipDay - refundDay;
 
                     var detail = new PayrollDetailView()
                     {

@@ -64,19 +64,19 @@ namespace Valmetor.WebSignIn.Controllers
             if (appointments.Count == 0)
                 return Json(new { status = false, type = "appointment" });
 
-            var model = appointments.Take(1).SingleOrDefault();
-            model.CheckIn = true;
-            _appointmentService.Update(model);
+            var appointment = appointments.Take(1).SingleOrDefault();
+            appointment.CheckIn = true;
+            _appointmentService.Update(appointment);
             _appointmentService.Save();
 
             var employeeRequest = false;
             var employeeId = 0;
-            var serviceTechnicians = "";
-            if (model.AppointmentDetails.Any())
+            var serviceIds = "";
+            if (appointment.AppointmentDetails.Any())
             {
-                var appointmentDetail = model.AppointmentDetails.OrderByDescending(i => i.Request).Take(1).SingleOrDefault();
+                var appointmentDetail = appointment.AppointmentDetails.OrderByDescending(i => i.Request).Take(1).SingleOrDefault();
                 employeeId = appointmentDetail.EmployeeID ?? 0;
-                serviceTechnicians = appointmentDetail.PID;
+                serviceIds = appointmentDetail.PID;
                 employeeRequest = appointmentDetail.Request;
             }
 
@@ -84,11 +84,11 @@ namespace Valmetor.WebSignIn.Controllers
             {
                 EmployeeID = employeeRequest ? employeeId : 0,
                 CustomerID = customer.Id,
-                AppointmentID = model.Id,
+                AppointmentID = appointment.Id,
                 TimeSignin = DateTime.Now,
-                ServiceIDs = serviceTechnicians,
-                StartDate = model.StartDate,
-                EndDate = model.EndDate
+                ServiceIDs = serviceIds,
+                StartDate = appointment.StartDate,
+                EndDate = appointment.EndDate
             };
             _signInService.Insert(signIn);
             _signInService.Save();

@@ -81,8 +81,8 @@ namespace Valmetor.WebSignIn.Controllers
                                                             o => o.OrderBy(i => i.StartDate)).ToList();
 
             var technician_display = _configService.GetContent("technician", "main", "vn");
-            var qu = _configService.GetContent("quicksignin_no_service", "main", "vn");
-            var p = _configService.GetContent("quicksignin_no_technician", "main", "vn");
+            var noService = _configService.GetContent("quicksignin_no_service", "main", "vn");
+            var noTechnician = _configService.GetContent("quicksignin_no_technician", "main", "vn");
 
             var technicians = employees.Where(i => !i.TurnWork && i.TurnIn.HasValue).ToList().Select(i => new { technician_display, i.FullName, i.FirstName, i.LastName, i.NickName, i.Path, i.Id, pid = i.PIDs.SplitSafe(","), color = i.BackgroundColor.GetColor(), forecolor = i.ForeColor.GetColor() }).ToList();
 
@@ -91,8 +91,8 @@ namespace Valmetor.WebSignIn.Controllers
                             {
                                 technicians,
                                 appoints,
-                                qu,
-                                p
+                                qu = noService,
+                                p = noTechnician
                             },JsonRequestBehavior.AllowGet);
         }
 
@@ -146,9 +146,8 @@ namespace Valmetor.WebSignIn.Controllers
         {
             var statusList = new List<Status>();
             statusList.Add(Status.Unspecial);
-            var items = _productService.GetList(i => i.DisplayOnline && (statusList.Contains(i.Status) && i.cID.HasValue && i.cID.Value.Equals(cID))).ToList().Select(i => new ProductView { CatID = i.cID ?? 0, Id = i.Id, Name = i.Name, Order = i.OrderOnline, ColIndex = i.ColOnline, RowIndex = i.RowOnline, Page = i.Page, Row = i.Row, Col = i.Col, WorkTime = i.WorkTime, Type = i.Type, Price = String.Format("{0:C}", i.Price), PricePC = i.PricePC, Status = i.Status, DisplayPrice = i.DisplayPrice, Path = i.Path, BackgroundColor = i.BackgroundColor, ForeColor = i.ForeColor })
+            return _productService.GetList(i => i.DisplayOnline && (statusList.Contains(i.Status) && i.cID.HasValue && i.cID.Value.Equals(cID))).ToList().Select(i => new ProductView { CatID = i.cID ?? 0, Id = i.Id, Name = i.Name, Order = i.OrderOnline, ColIndex = i.ColOnline, RowIndex = i.RowOnline, Page = i.Page, Row = i.Row, Col = i.Col, WorkTime = i.WorkTime, Type = i.Type, Price = String.Format("{0:C}", i.Price), PricePC = i.PricePC, Status = i.Status, DisplayPrice = i.DisplayPrice, Path = i.Path, BackgroundColor = i.BackgroundColor, ForeColor = i.ForeColor })
                 .OrderBy(i => i.Order).ToList();
-            return items;
         }
 
         [HttpPost]

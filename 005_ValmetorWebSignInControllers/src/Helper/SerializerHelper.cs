@@ -109,11 +109,9 @@ namespace Valmetor.WebSignIn.Controllers.Helper
                     using (var ms = new MemoryStream(bytes))
                     {
                         ms.Position = 0;
-                        var json = new Salar.Bois.BoisSerializer();
+                        var boisSerializer = new Salar.Bois.BoisSerializer();
 
-                        var array = json.Deserialize<T>(ms);
-
-                        return array;
+                        return boisSerializer.Deserialize<T>(ms);
                     }
                 }
                 catch (Exception exc)
@@ -175,9 +173,7 @@ namespace Valmetor.WebSignIn.Controllers.Helper
                 jsonDetail = listDetail.Select(obj => SerializerHelper.SerializeJSON(obj)).Aggregate(jsonDetail, (current, obj) => current + "\n---------------------------------------------\n" + (string.IsNullOrEmpty(obj) ? "null" : obj));
             }
 
-            var result = jsonMaster + jsonDetail;
-
-            return result;
+            return jsonMaster + jsonDetail;
         }
 
         #endregion
