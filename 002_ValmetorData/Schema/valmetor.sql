@@ -1,6 +1,6 @@
 -- Schema of the Valmetor database for the SQL Server stand-in (SQLite, see
 -- stubs/SqlServerStandIn). One CREATE TABLE per table of the EF model in ValmetorDataContext,
--- with the columns exactly as EF maps the entities in 001_ValmetorCore/src/Domain (names from
+-- with the columns exactly as EF maps the entities in Valmetor.Core/src/Domain (names from
 -- [Table] and the property names; nullability from the CLR types and [Required]).
 -- Types as System.Data.SQLite reads and writes them: int, enum, bool -> INTEGER; decimal -> NUMERIC;
 -- double -> REAL; string -> TEXT; DateTime -> DATETIME (ISO-8601 text, "yyyy-MM-dd HH:mm:ss.FFFFFFF").
