@@ -13,7 +13,7 @@ cd "$root"
     && [ -f stubs/SqlServerLogin/bin/Debug/net48/SqlServerLogin.exe ] \
     || dotnet build Valmetor.slnx -nologo -v q
 mkdir -p "$site/App_Data" .run/updates
-[ -f "$site/App_Data/valmetor.db" ] || sqlite3 "$site/App_Data/valmetor.db" < 002_ValmetorData/Schema/valmetor.sql
+[ -f "$site/App_Data/valmetor.db" ] || sqlite3 "$site/App_Data/valmetor.db" < Valmetor.Data/Schema/valmetor.sql
 [ -f "$site/settings.txt" ] || printf 'Data Source=%s' "$site/App_Data/valmetor.db" | base64 -w0 > "$site/settings.txt"
 
 trap 'kill $(jobs -p) 2>/dev/null' INT TERM EXIT
