@@ -5,7 +5,7 @@
 # (default "secret").
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
-site=$root/005_ValmetorWebSignInControllers
+site=$root/Valmetor.WebSignIn
 export MONO_IOMAP=all
 cd "$root"
 

@@ -182,7 +182,7 @@ namespace Valmetor.Tests
                 var page = (PartialViewResult)banner.Config();
                 Assert.Equal("<p>Old</p>", page.Model);
                 Assert.Equal((string)redirect["action"], page.ViewName);
-                Assert.True(File.Exists(Path.Combine(TestSite.RepoDir, "005_ValmetorWebSignInControllers/Views",
+                Assert.True(File.Exists(Path.Combine(TestSite.RepoDir, "Valmetor.WebSignIn/Views",
                     (string)redirect["controller"], page.ViewName + ".cshtml")), "no view for " + string.Join("/", redirect.Values));
 
                 var saved = (PartialViewResult)banner.Config(TestSite.Form("editor", "<p>New</p>"));
